@@ -1,0 +1,16 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input.Touch;
+
+namespace MyFirstGameTutorialSample
+{
+	public struct FungusData
+	{
+		public Vector2 position;
+		public float acc;
+		public float rotate;
+	}
+}

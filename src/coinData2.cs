@@ -1,0 +1,20 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input.Touch;
+
+namespace MyFirstGameTutorialSample
+{
+	public struct coinData2
+	{
+		public Vector2 position;
+		public Vector2 acc;
+		public int frame;
+		public int delay;
+		public int type;
+		public float fade;
+		public bool got;
+	}
+}

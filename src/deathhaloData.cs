@@ -1,0 +1,18 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input.Touch;
+
+namespace MyFirstGameTutorialSample
+{
+	public struct deathhaloData
+	{
+		public Vector2 position;
+		public float red;
+		public float green;
+		public float blue;
+		public float scale;
+	}
+}

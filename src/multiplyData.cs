@@ -1,0 +1,17 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input.Touch;
+
+namespace MyFirstGameTutorialSample
+{
+	public struct multiplyData
+	{
+		public Vector2 position;
+		public float fade;
+		public float size;
+		public int type;
+	}
+}

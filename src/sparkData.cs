@@ -1,0 +1,18 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input.Touch;
+
+namespace MyFirstGameTutorialSample
+{
+	public struct sparkData
+	{
+		public Vector2 position;
+		public Vector2 hotspot;
+		public Vector2 acc;
+		public float rotate;
+		public float fade;
+	}
+}
