@@ -79,6 +79,7 @@ namespace MyFirstGameTutorialSample
             this.soundsmloop = base.Content.Load<SoundEffect>("j_spaceman_beepy");
             this.smloop = this.soundsmloop.CreateInstance();
             this.soundintrosteps = base.Content.Load<SoundEffect>("j_introsteps");
+            this.soundintrowindow = base.Content.Load<SoundEffect>("j_introwindow");
             this.soundtaperew = base.Content.Load<SoundEffect>("j_taperew");
             this.soundtapestop = base.Content.Load<SoundEffect>("j_tapestop");
             this.pushloop = this.soundslide.CreateInstance();

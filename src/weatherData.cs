@@ -7,10 +7,13 @@ using Microsoft.Xna.Framework.Input.Touch;
 
 namespace MyFirstGameTutorialSample
 {
+	public partial class Game1
+	{
 	public struct weatherData
 	{
 		public Vector2 position;
 		public Vector2 acc;
 		public float scale;
+	}
 	}
 }
