@@ -59,6 +59,19 @@ namespace MyFirstGameTutorialSample.Tests
             Until(() => Get<int>("splashscreen") == 0);
         }
 
+        // Hands over from the title to level n the way the intro's end does, and plays
+        // through the chapter card until the level runs.
+        public void StartLevel(int n)
+        {
+            PastSplash();
+            Set("showintro", true);
+            Set("introshot", 130);
+            Frames(1);
+            Set("level", n - 1);
+            Until(() => Get<int>("changinglevel") == 0 && Get<int>("freezed") == 0, 1500);
+            Assert.Equal(n, Get<int>("level"));
+        }
+
         public T Get<T>(string name)
         {
             return (T)Field(name).GetValue(Game);
