@@ -58,8 +58,9 @@ namespace MyFirstGameTutorialSample
             aimchar = "LeftShift";
             rewindchar = "R";
             playerno = PlayerIndex.One;
+            starspindelay = 1;
             playerwidth = 50;
-            playerheight = 105;
+            playerheight = 80;
 
             // records of levels 0-61, as a new save file writes them
             scores100 = new int[62];
