@@ -83,7 +83,11 @@ namespace MyFirstGameTutorialSample
             rainarray[27] = true;
             rainarray[41] = true;
             rainarray[53] = true;
-            maxcombo = new int[63];
+            // the best combo each level's enemies allow: x1 for the first, doubling for each more in one chain
+            maxcombo = new int[] { 0,
+                2, 512, 0, 0, 16, 128, 4, 8, 8, 16, 2, 512, 64, 2, 1, 32, 512, 32, 32, 0,
+                0, 16, 8, 16, 4, 4, 0, 16, 8, 4, 1, 2, 8, 1, 0, 2, 1, 0, 4, 1024,
+                0, 8, 0, 4, 2, 4, 0, 4, 4, 4, 1024, 4, 4, 8, 4, 2, 4, 0, 2, 4, 0, 0 };
             maxcoins = new int[63];
             redtext = new float[] { 0.2f, 0.4f, 0.1f, 0.5f, 0f };
             greentext = new float[] { 0.5f, 0.25f, 0.3f, 0.1f, 0f };
