@@ -145,10 +145,12 @@ namespace MyFirstGameTutorialSample
                 if (b.position.X > mapdimx * 50 || b.position.X < 0 )
                 {
                     bulletList.RemoveAt(i);
+                    continue;
                 }
                 if (b.position.Y > mapdimy * 40 - 20 || b.position.Y < 80)
                 {
                     bulletList.RemoveAt(i);
+                    continue;
                 }
 
                 if (b.type == 5)
