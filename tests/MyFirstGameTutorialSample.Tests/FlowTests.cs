@@ -169,27 +169,19 @@ namespace MyFirstGameTutorialSample.Tests
             using (Harness h = new Harness())
             {
                 h.StartLevel(1);
-                Load(h, 7);
-                // a checkpoint and a hint between the coins and the spikes, in the row of Jack's head,
-                // where drawinfo's bounds (16.cs:37) meet a standing player
+                // the first hint of level 1 lights and fades in as Jack walks past it
                 List<infoData> signs = h.Get<List<infoData>>("infoList");
-                infoData sign = new infoData();
-                sign.position = new Vector2(507, 640);
-                sign.infoa = sign.infoc = sign.infod = "";
-                sign.infob = "Checkpoint!";
-                sign.number = 1;
-                signs.Add(sign);
-                sign.position.X = 707;
-                sign.infob = "Mind the spikes!";
-                sign.number = 555;
-                signs.Add(sign);
+                int hint = signs.FindIndex(i => i.position.X == 17 * 50 + 7);
+                Harness.Press(Keys.D);
+                h.Until(() => signs[hint].fade > 0.5f && signs[hint].ideaon, 200);
+                Assert.Equal("I'm free! No more horrible job!", signs[hint].infob);
+                Load(h, 7);
                 Harness.Press(Keys.D);
                 h.Until(() => h.Get<bool>("checkpoint"), 200);
                 Assert.Equal(1, h.Get<int>("checkpointnumber"));
                 int score = h.Get<int>("score");
                 Assert.True(score > 0);
                 Assert.Equal(score, h.Get<int>("scoreatcheckpoint"));
-                h.Until(() => signs[1].fade > 0.5f && signs[1].ideaon, 60);
                 h.Until(() => h.Get<int>("deathpause") > 0, 300);
                 Harness.Release();
                 h.Until(() => h.Get<int>("resetlevel") > 0, 300);
