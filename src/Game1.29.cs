@@ -56,7 +56,7 @@ namespace MyFirstGameTutorialSample
                 if (multiplyer == 9) multspin = -15;
                 else multspin = -14;
             }
-            else
+            else if (exitpos == 0)
             {
                 multimer = 0;
                 multimerrecharge = false;
