@@ -37,6 +37,7 @@ namespace MyFirstGameTutorialSample
             screenwipe = 2560;
             victorymessage = 180;
             exitpos = 1; // no level is loaded yet, so no victory count behind the title
+            applemenuy = -400; // the menus slide down from here; "press start" sits at 560 only then
             IsMouseVisible = true;
 
             // options, as a new save file writes them
