@@ -46,8 +46,8 @@ namespace MyFirstGameTutorialSample
                 {
                     if (confirmmenuy == -371)
                     {
-                        MediaPlayer.Volume = 1.0f * ((float)musicvol / 10.0f) * MathHelper.Clamp(((float)screenwipe / 320), 0, 1);
-                        musicCategory.SetVolume(((float)ambientvol / 10.0f) * MathHelper.Clamp(((float)screenwipe / 320), 0, 1));
+                        MediaPlayer.Volume = 1.0f * ((float)musicvol / 10.0f) * MathHelper.Clamp(((float)screenwipe / -320), 0, 1);
+                        musicCategory.SetVolume(((float)ambientvol / 10.0f) * MathHelper.Clamp(((float)screenwipe / -320), 0, 1));
                     }
                     Vector2 literalplayerposition = new Vector2(playerposition.X - camxint, playerposition.Y + (enemy[riding].squishx * 70) - 7 - camyint);
                     float transparency = 1;

@@ -157,8 +157,8 @@ namespace MyFirstGameTutorialSample
                         else
                         {
                             menupage = 1;
-                            confirmmenux = 760f;
-                            confirmmenuy = 280f;
+                            confirmmenux = 800f;
+                            confirmmenuy = 250f;
                             confirmmenusize = 0f;
                             thinksinky = 0f;
                         }
