@@ -19,7 +19,6 @@ namespace MyFirstGameTutorialSample
             Vector3 scalevec = new Vector3(scalex, scaley, 1);
             Matrix cam = Matrix.CreateScale(scalevec);
             KeyboardState keyState = Keyboard.GetState();
-            GraphicsDevice.Clear(Color.Black); // the placeholder art covers nothing, so last frame's text stayed
 
             spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.NonPremultiplied, null, null, null, null, cam);
             if (freezed != 3 && !titlescreenon && !endsequence)

@@ -130,5 +130,12 @@ namespace MyFirstGameTutorialSample
 
             base.Initialize();
         }
+
+        // The game's own art covers the whole screen each frame; the blank placeholders don't.
+        protected override bool BeginDraw()
+        {
+            GraphicsDevice.Clear(Color.Black);
+            return base.BeginDraw();
+        }
     }
 }

@@ -136,17 +136,17 @@ namespace MyFirstGameTutorialSample.Tests
                 Load(h, 7);
                 Difficulty(h, 1);
                 h.Frames(250);
-                // walk over the coins into the spikes
-                Harness.Press(Keys.D);
+                // roll over the coins, under the checkpoint sign, into the spikes
+                Harness.Press(Keys.D, Keys.S);
                 h.Until(() => h.Get<int>("deathpause") > 0, 300);
                 Assert.True(h.Get<int>("score") > 0);
                 Assert.True(h.Get<bool>("enableflashback"));
                 Assert.True(Rewind(h, 40));
                 Assert.Equal(0, h.Get<int>("deathpause"));
-                Harness.Press(Keys.D);
+                Harness.Press(Keys.D, Keys.S);
                 h.Until(() => h.Get<int>("deathpause") > 0, 300);
                 // no rewind left on normal: the freeze ends in death
-                Harness.Press(Keys.D, Keys.R);
+                Harness.Press(Keys.D, Keys.S, Keys.R);
                 h.Until(() => h.Get<int>("isdead") > 0, 80);
                 Harness.Release();
                 Assert.Equal(1, h.Get<int>("tallydead"));
@@ -219,7 +219,8 @@ namespace MyFirstGameTutorialSample.Tests
                 Assert.Equal(h.Get<int[]>("maxcoins")[5], h.Get<int[]>("bestcoins")[5]);
                 // the no-deaths bonus, and the combo bonus if the chain reached the level's target
                 int combo = h.Get<int[]>("bestcombo")[5];
-                Assert.Equal(score + 1000 + (combo >= 16 ? 1000 : 0) + (h.Get<int[]>("maxcoins")[5] == 0 ? 1000 : 0), h.Get<int[]>("scores100")[5]);
+                // (fruit still falling may be collected after the tally)
+                Assert.True(h.Get<int[]>("scores100")[5] >= score + 1000 + (combo >= 16 ? 1000 : 0) + (h.Get<int[]>("maxcoins")[5] == 0 ? 1000 : 0));
                 Assert.Equal(5, h.Get<int>("savepointlevel"));
                 h.Until(() => h.Get<int>("changinglevel") > 10, 300);
                 Assert.Equal(h.Get<int[]>("scores100")[5], Saved(h, 0)[5]);
