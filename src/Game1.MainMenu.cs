@@ -1,5 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
@@ -10,6 +11,7 @@ namespace MyFirstGameTutorialSample
         public void mainmenu(Random rand)
         {
             if (showintro == true) return; // the intro plays under it until its end clears showmainmenu
+            SoundEffect.MasterVolume = soundvol / 10f; // the loaded sound volume holds from the first menu on
 
             // slides down from -400, takes input at 0, slides back up when left
             if (applemenumode != 2)

@@ -47,6 +47,7 @@ namespace MyFirstGameTutorialSample.Tests
                 // a changed setting and a finished level, saved the way the game saves
                 h.Set("brightness", 7);
                 h.Set("jumpchar", "K");
+                h.Set("soundvol", 4);
                 int[] scores = h.Get<int[]>("scores100");
                 scores[3] = 1200;
                 h.Call("StorageDeviceSelected", new object[] { null });
@@ -58,6 +59,10 @@ namespace MyFirstGameTutorialSample.Tests
                 Assert.Equal("K", h.Get<string>("jumpchar"));
                 Assert.Equal(1200, h.Get<int>("hiscore"));
                 Assert.Equal(3, h.Get<int>("level"));
+                // the sound volume holds once the main menu is open
+                h.Until(() => h.Get<float>("titlescreenfadein") <= 0.3f);
+                h.Tap(Keys.Enter);
+                Assert.Equal(0.4f, Microsoft.Xna.Framework.Audio.SoundEffect.MasterVolume);
             }
         }
     }
