@@ -16,15 +16,8 @@ namespace MyFirstGameTutorialSample
             // slides down from -400, takes input at 0, slides back up when left
             if (applemenumode != 2)
             {
-                applemenuvelocity += (0 - applemenuy) * 0.1f;
-                applemenuvelocity *= 0.7f;
-                applemenuy += applemenuvelocity;
+                menuslidein();
                 if (logoraise < 100) logoraise += 5;
-                if (applemenumode == 0 && menupage == 0 && applemenuy > -10)
-                {
-                    applemenumode = 1;
-                    applemenufudgea = true; // a key still held from before does not act
-                }
             }
             else
             {

@@ -23,6 +23,19 @@ namespace MyFirstGameTutorialSample
             applemenufudgea = menuany;
         }
 
+        // a menu springs down from -400 to rest at 0, where it takes input
+        public void menuslidein()
+        {
+            applemenuvelocity += (0 - applemenuy) * 0.1f;
+            applemenuvelocity *= 0.7f;
+            applemenuy += applemenuvelocity;
+            if (applemenumode == 0 && menupage == 0 && applemenuy > -10)
+            {
+                applemenumode = 1;
+                applemenufudgea = true; // a key still held from before does not act
+            }
+        }
+
         // the item list of a menu, the chosen one lit and pointed at by the knife
         public void drawmenuitems(string[] items, int setting, float y)
         {

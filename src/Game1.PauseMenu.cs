@@ -12,17 +12,7 @@ namespace MyFirstGameTutorialSample
         public void pausemenu(Random rand)
         {
             // slides down from -400, takes input at 0, slides back up to resume
-            if (applemenumode != 2)
-            {
-                applemenuvelocity += (0 - applemenuy) * 0.1f;
-                applemenuvelocity *= 0.7f;
-                applemenuy += applemenuvelocity;
-                if (applemenumode == 0 && menupage == 0 && applemenuy > -10)
-                {
-                    applemenumode = 1;
-                    applemenufudgea = true; // a key still held from before does not act
-                }
-            }
+            if (applemenumode != 2) menuslidein();
             else
             {
                 applemenuvelocity -= 4f;
