@@ -34,9 +34,9 @@ namespace MyFirstGameTutorialSample
         {
             try
             {
-                StorageContainer con = OpenContainer(device, "AppleJack2Save");
-                Stream stream1 = con.OpenFile("aj2save4.dat", FileMode.Create);
-                BinaryWriter writer3 = new BinaryWriter(stream1);
+                using StorageContainer con = OpenContainer(device, "AppleJack2Save");
+                using Stream stream1 = con.OpenFile("aj2save4.dat", FileMode.Create);
+                using BinaryWriter writer3 = new BinaryWriter(stream1);
 
 
 
@@ -97,9 +97,9 @@ namespace MyFirstGameTutorialSample
                 {
                     try
                     {
-                        StorageContainer con = OpenContainer(device, "AppleJack2Save");
-                        Stream stream1 = con.OpenFile("aj2save4.dat", FileMode.Create);
-                        BinaryWriter writer3 = new BinaryWriter(stream1);
+                        using StorageContainer con = OpenContainer(device, "AppleJack2Save");
+                        using Stream stream1 = con.OpenFile("aj2save4.dat", FileMode.Create);
+                        using BinaryWriter writer3 = new BinaryWriter(stream1);
 
 
 
@@ -166,12 +166,12 @@ namespace MyFirstGameTutorialSample
                 {
                     try
                     {
-                        StorageContainer con = OpenContainer(device, "AppleJack2Save");
+                        using StorageContainer con = OpenContainer(device, "AppleJack2Save");
 
                         if (con.FileExists("aj2save4.dat"))
                         {
-                            Stream stream1 = con.OpenFile("aj2save4.dat", FileMode.Open);
-                            BinaryReader reader3 = new BinaryReader(stream1);
+                            using Stream stream1 = con.OpenFile("aj2save4.dat", FileMode.Open);
+                            using BinaryReader reader3 = new BinaryReader(stream1);
 
                             for (int i = 0; i <= 61; i++)
                             {
@@ -223,8 +223,8 @@ namespace MyFirstGameTutorialSample
                         }
                         else
                         {
-                            Stream stream1 = con.OpenFile("aj2save4.dat", FileMode.Create);
-                            BinaryWriter writer3 = new BinaryWriter(stream1);
+                            using Stream stream1 = con.OpenFile("aj2save4.dat", FileMode.Create);
+                            using BinaryWriter writer3 = new BinaryWriter(stream1);
 
                             for (int i = 0; i <= 61; i++)
                             {

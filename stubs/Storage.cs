@@ -47,7 +47,7 @@ namespace Microsoft.Xna.Framework.Storage
         }
     }
 
-    public class StorageContainer
+    public class StorageContainer : IDisposable
     {
         private string folder;
 
@@ -64,6 +64,11 @@ namespace Microsoft.Xna.Framework.Storage
         public Stream OpenFile(string file, FileMode mode)
         {
             return File.Open(Path.Combine(folder, file), mode);
+        }
+
+        // Each file is written straight to the folder, so closing the container has nothing to commit.
+        public void Dispose()
+        {
         }
     }
 }

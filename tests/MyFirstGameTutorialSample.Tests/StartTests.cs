@@ -65,5 +65,20 @@ namespace MyFirstGameTutorialSample.Tests
                 Assert.Equal(0.4f, Microsoft.Xna.Framework.Audio.SoundEffect.MasterVolume);
             }
         }
+
+        [Fact]
+        public void ACutShortSaveStillStartsAndTheNextSaveWritesItWhole()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "aj2test-" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "AppleJack2Save"));
+            File.WriteAllBytes(Path.Combine(folder, "AppleJack2Save", "aj2save4.dat"), new byte[500]);
+            using (Harness h = new Harness(folder))
+            {
+                h.Until(() => h.Get<bool>("hasloaded"));
+                h.Call("StorageDeviceSelected", new object[] { null });
+                Assert.Equal(1299, new FileInfo(h.SaveFile).Length);
+                h.PastSplash();
+            }
+        }
     }
 }
