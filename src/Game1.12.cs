@@ -52,7 +52,7 @@ namespace MyFirstGameTutorialSample
                         enemy[i].position.X -= enemy[i].acc.X;          // change direction
                         enemy[i].acc.X *= -1;
                         enemy[i].facing = false;
-                        enemyfallxright = Convert.ToInt32(enemy[i].position.X) / 50;
+                        enemyfallxright = (Convert.ToInt32(enemy[i].position.X) + enemy[i].width) / 50;
                     }
                 }
             }

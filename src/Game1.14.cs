@@ -145,11 +145,13 @@ namespace MyFirstGameTutorialSample
                 if (b.position.X > mapdimx * 50 || b.position.X < 0 )
                 {
                     bulletList.RemoveAt(i);
+                    i--;
                     continue;
                 }
                 if (b.position.Y > mapdimy * 40 - 20 || b.position.Y < 80)
                 {
                     bulletList.RemoveAt(i);
+                    i--;
                     continue;
                 }
 
@@ -178,6 +180,7 @@ namespace MyFirstGameTutorialSample
                         }
 
                         bulletList.RemoveAt(i);
+                        i--;
                     }
                     else
                     {
@@ -215,6 +218,8 @@ namespace MyFirstGameTutorialSample
                                         }
 
                                         bulletList.RemoveAt(i);
+                                        i--;
+                                        break;
                                     }
                                 }
                                 
@@ -244,6 +249,7 @@ namespace MyFirstGameTutorialSample
                         }
 
                         bulletList.RemoveAt(i);
+                        i--;
                     }
                     else
                     {
@@ -280,6 +286,8 @@ namespace MyFirstGameTutorialSample
                                         }
 
                                         bulletList.RemoveAt(i);
+                                        i--;
+                                        break;
 
                                     }
                                 }

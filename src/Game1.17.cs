@@ -237,10 +237,10 @@ namespace MyFirstGameTutorialSample
                 particle.fade -= 0.02f;
                 particle.scale += 0.02f;
                 particleList[i] = particle;
-                if (particle.fade < 0f) particleList.RemoveAt(i);
+                if (particle.fade < 0f) { particleList.RemoveAt(i); i--; }
             }
 
-            if (isdead == 175) soundscreenwipe.Play(0.4f, 0.8f, 0f);
+            if (isdead == 81) soundscreenwipe.Play(0.4f, 0.8f, 0f);
 
             if (isdead > 80)
             {

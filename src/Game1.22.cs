@@ -307,8 +307,8 @@ namespace MyFirstGameTutorialSample
                     else
                         spriteBatch.Draw(rockthin, new Vector2(enemypos.X + xx, enemypos.Y), new Rectangle(60 + xxx, enemy[i].colour * 30 + 155, 50, 30), alpha);
                 }
+                spriteBatch.Draw(rockshadeside, new Vector2(enemypos.X + 5, enemypos.Y + 3), new Rectangle(0, 0, 760, 14), alpha, 0, new Vector2(0, 0), new Vector2((float)(enemy[i].width - 10) / 760, 1), SpriteEffects.None, 1);
             }
-            spriteBatch.Draw(rockshadeside, new Vector2(enemypos.X + 5, enemypos.Y + 3), new Rectangle(0, 0, 760, 14), new Color(1f, 1f, 1f, 1f), 0, new Vector2(0, 0), new Vector2((float)(enemy[i].width - 10) / 760, 1), SpriteEffects.None, 1);
         }
 
         //Eyeboss

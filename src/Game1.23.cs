@@ -220,6 +220,7 @@ namespace MyFirstGameTutorialSample
 
             enemy[i].acc = enemy[i].speed2;
 
+            if (enemy[i].acc.X != 0 || enemy[i].acc.Y != 0)
             if (com1 == 51 || com2 == 51 || com3 == 51 || com4 == 51)
             {
                 enemy[i].acc.Normalize();
@@ -390,6 +391,7 @@ namespace MyFirstGameTutorialSample
 
             enemy[i].acc = enemy[i].speed2;
 
+            if (enemy[i].acc.X != 0 || enemy[i].acc.Y != 0)
             if (com1 == 51 || com2 == 51 || com3 == 51 || com4 == 51)
             {
                 enemy[i].acc.Normalize();
@@ -586,6 +588,7 @@ namespace MyFirstGameTutorialSample
 
             enemy[i].acc = enemy[i].speed2;
 
+            if (enemy[i].acc.X != 0 || enemy[i].acc.Y != 0)
             if (com1 == 51 || com2 == 51 || com3 == 51 || com4 == 51)
             {
                 enemy[i].acc.Normalize();

@@ -304,7 +304,7 @@ namespace MyFirstGameTutorialSample
                     {
                         if ((enemy[i].position.X + enemy[i].width > enemy[i5].position.X) && (enemy[i].position.X < enemy[i5].position.X + enemy[i5].width) && (enemy[i].position.Y + enemy[i].height > enemy[i5].position.Y) && (enemy[i].position.Y < enemy[i5].position.Y + enemy[i5].height))
                         {
-                            if (enemy[i5].type == 30 || enemy[i5].colour == 4 || enemy[i5].colour <= 12)
+                            if (enemy[i5].type == 30 || enemy[i5].colour == 4 || enemy[i5].type <= 12)
                             {
                                 if (enemy[i].colour == 0) switchonoff[0] = true;
                                 if (enemy[i].colour == 1) switchonoff[1] = true;

@@ -76,6 +76,7 @@ namespace MyFirstGameTutorialSample
 
             enemy[i].acc = enemy[i].speed2;
 
+            if (enemy[i].acc.X != 0 || enemy[i].acc.Y != 0)
             if (x1 == 51 || x2 == 51 || x3 == 51 || x4 == 51)
                 enemy[i].acc.Normalize();                                       // Same speed for diagonal movement
             else if (x1 == 52 || x2 == 52 || x3 == 52 || x4 == 52)              // Diagonal speed increment
@@ -214,6 +215,7 @@ namespace MyFirstGameTutorialSample
 
             enemy[i].acc = enemy[i].speed2;
 
+            if (enemy[i].acc.X != 0 || enemy[i].acc.Y != 0)
             if (x1 == 51 || x2 == 51 || x3 == 51 || x4 == 51)
                 enemy[i].acc.Normalize();                                 // Same speed for diagonal movement
             else if (x1 == 52 || x2 == 52 || x3 == 52 || x4 == 52)        // Diagonal speed increment
@@ -420,6 +422,7 @@ namespace MyFirstGameTutorialSample
 
             enemy[i].acc = enemy[i].speed2;
 
+            if (enemy[i].acc.X != 0 || enemy[i].acc.Y != 0)
             if (x1 == 51 || x2 == 51 || x3 == 51 || x4 == 51)
             { enemy[i].acc.Normalize(); }
             else if (x1 == 52 || x2 == 52 || x3 == 52 || x4 == 52)
@@ -561,6 +564,7 @@ namespace MyFirstGameTutorialSample
 
             enemy[i].acc = enemy[i].speed2;
 
+            if (enemy[i].acc.X != 0 || enemy[i].acc.Y != 0)
             if (x1 == 51 || x2 == 51 || x3 == 51 || x4 == 51)
                 enemy[i].acc.Normalize();                                 // Same speed for diagonal movement
             else if (x1 == 52 || x2 == 52 || x3 == 52 || x4 == 52)        // Diagonal speed increment

@@ -73,6 +73,7 @@ namespace MyFirstGameTutorialSample
 
             enemy[i].acc = enemy[i].speed2;
 
+            if (enemy[i].acc.X != 0 || enemy[i].acc.Y != 0)
             if (checkpoint1 == 51 || checkpoint2 == 51 || checkpoint3 == 51 || checkpoint4 == 51)
                 enemy[i].acc.Normalize();
             else if (checkpoint1 == 52 || checkpoint2 == 52 || checkpoint3 == 52 || checkpoint4 == 52)
@@ -476,7 +477,7 @@ namespace MyFirstGameTutorialSample
                 enemy[i].position.X += enemy[i].acc.X;
                 enemy[i].position.Y += enemy[i].acc.Y;
 
-                if (enemy[i].position.X < 200 || enemy[i].position.Y < 200 || enemy[i].position.X > mapdimx * 50 + 410 || enemy[i].position.Y > mapdimy * 50 + 410)
+                if (enemy[i].position.X < 200 || enemy[i].position.Y < 200 || enemy[i].position.X > mapdimx * 50 + 410 || enemy[i].position.Y > mapdimy * 40 + 410)
                 {
 
                     enemy[i].position.X -= enemy[i].acc.X;
@@ -540,7 +541,7 @@ namespace MyFirstGameTutorialSample
                 {
                     if (enemy[j].type == 9)
                     {
-                        if (enemy[j].acc.Length() > 2 && enemy[j].isalive == true)
+                        if (enemy[j].acc.Length() > 2 && enemy[j].isalive == true && enemy[i].onblock >= 2)
                         {
                             enemy[j].type = 13;
                             enemy[j].thrown = false;
@@ -598,7 +599,7 @@ namespace MyFirstGameTutorialSample
 
                     if (enemy[i].acc.X < 0)
                     {
-                        enemy[i].speed = enemy[i].speed * -1;
+                        enemy[i].speed = -Math.Abs(enemy[i].speed);
                     }
 
 

@@ -255,6 +255,7 @@ namespace MyFirstGameTutorialSample
                 if (temppos.X < -50 || temppos.X > 1280 + 50 || temppos.Y < -40 || temppos.Y > 720 + 40)
                 {
                     weather2List.RemoveAt(i);
+                    i--;
                 }
             }
         }

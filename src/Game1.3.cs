@@ -292,8 +292,8 @@ if (walljumptimer == 0) playeraccx = MathHelper.Clamp(playeraccx, -6.0f, 6.0f);
 			soundtapestop.Play(0.9f , 0.0f, 0.0f);
 			if (rewindinstance.State == SoundState.Playing) {
 			rewindinstance.Stop();
-            rewindinstance.Dispose();
 			}
+            rewindinstance.Dispose();
 			 MediaPlayer.Volume = 1.0f * (musicvol/10f);
 			isrewinding = false;
 			freezed = 0;
@@ -312,8 +312,8 @@ if (walljumptimer == 0) playeraccx = MathHelper.Clamp(playeraccx, -6.0f, 6.0f);
 			soundtapestop.Play(0.9f , 0.0f, 0.0f);
 			if (rewindinstance.State == SoundState.Playing) {
 			rewindinstance.Stop();
-            rewindinstance.Dispose();
 			}
+            rewindinstance.Dispose();
 			MediaPlayer.Volume = 1.0f * (musicvol/10f);
 			isrewinding = false;
 			flashback = playerReList.Count - 1;

@@ -697,6 +697,7 @@ namespace MyFirstGameTutorialSample
                                 jump = false;
                                 walljumptimer = 0;
                                 riding = i;
+                                ridingy = i;
                             }
                             else
                             {

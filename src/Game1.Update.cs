@@ -251,7 +251,7 @@ namespace MyFirstGameTutorialSample
                     if (canskipintro < 2 && introshot < 130)
                     {
 
-                        if (mouse.LeftButton == ButtonState.Pressed || mouse.LeftButton == ButtonState.Pressed || Keyboard.GetState().GetPressedKeys().Length > 0 || GamePad.GetState(playerno).Buttons.A == ButtonState.Pressed || GamePad.GetState(playerno).Buttons.B == ButtonState.Pressed || GamePad.GetState(playerno).Buttons.X == ButtonState.Pressed || GamePad.GetState(playerno).Buttons.Start == ButtonState.Pressed)
+                        if (mouse.LeftButton == ButtonState.Pressed || mouse.RightButton == ButtonState.Pressed || Keyboard.GetState().GetPressedKeys().Length > 0 || GamePad.GetState(playerno).Buttons.A == ButtonState.Pressed || GamePad.GetState(playerno).Buttons.B == ButtonState.Pressed || GamePad.GetState(playerno).Buttons.X == ButtonState.Pressed || GamePad.GetState(playerno).Buttons.Start == ButtonState.Pressed)
                             canskipintro = 1;
                         if (canskipintro > 0)
                         {

@@ -35,7 +35,7 @@ namespace MyFirstGameTutorialSample
             //right wall collision
             else if (enemy[i].acc.X < 0 && (mapchar[enemyfallxleft, enemyfallx2] < 91 || mapchar[enemyfallxleft, enemyfallx2 + 1] < 91))
             {
-                enemy[i].position.X = (enemyfallxright - 1) * 50 - 5;
+                enemy[i].position.X = (enemyfallxleft + 1) * 50;
                 enemy[i].acc.X *= -0.1f;
                 enemyfallxleft = (Convert.ToInt32(enemy[i].position.X)) / 50;
 
