@@ -6,14 +6,6 @@ namespace MyFirstGameTutorialSample.Tests
 {
     public class EnemyTests
     {
-        static enemydata[] Load(Harness h, int n)
-        {
-            h.Set("level", n);
-            h.Call("changelevel");
-            h.Frames(3);
-            return h.Get<enemydata[]>("enemy");
-        }
-
         // the first live object of this type
         static int Object(Harness h, enemydata[] e, int type)
         {
@@ -62,7 +54,7 @@ namespace MyFirstGameTutorialSample.Tests
             using (Harness h = new Harness())
             {
                 h.StartLevel(1);
-                enemydata[] e = Load(h, 11);
+                enemydata[] e = ThrowTests.Load(h, 11);
                 // its two rocks, one moved onto the other
                 int rock = Object(h, e, 21), other = rock + 1;
                 while (e[other].type != 21) other++;
@@ -96,7 +88,7 @@ namespace MyFirstGameTutorialSample.Tests
                 // falling fire (level 3) and falling clash fire (level 19) with no direction, on the same-speed diagonal tile
                 foreach (int[] levelandtype in new int[][] { new int[] { 3, 27 }, new int[] { 19, 28 } })
                 {
-                    enemydata[] e = Load(h, levelandtype[0]);
+                    enemydata[] e = ThrowTests.Load(h, levelandtype[0]);
                     int k = Object(h, e, levelandtype[1]);
                     e[k].speed2 = Vector2.Zero;
                     e[k].acc = Vector2.Zero;
@@ -117,7 +109,7 @@ namespace MyFirstGameTutorialSample.Tests
             using (Harness h = new Harness())
             {
                 h.StartLevel(1);
-                enemydata[] e = Load(h, 44);
+                enemydata[] e = ThrowTests.Load(h, 44);
                 int k = 1;
                 while (e[k].type != 4) k++;
                 // a wall tile two rows high with open cells to its right
@@ -141,7 +133,7 @@ namespace MyFirstGameTutorialSample.Tests
             using (Harness h = new Harness())
             {
                 h.StartLevel(1);
-                enemydata[] e = Load(h, 40);
+                enemydata[] e = ThrowTests.Load(h, 40);
                 int boss = Object(h, e, 33);
                 Assert.Equal(0, e[boss].onblock);
                 // a thrown panda flies into it

@@ -7,7 +7,7 @@ namespace MyFirstGameTutorialSample.Tests
 {
     public class ThrowTests
     {
-        static enemydata[] Load(Harness h, int n)
+        internal static enemydata[] Load(Harness h, int n)
         {
             h.Set("level", n);
             h.Call("changelevel");
