@@ -71,8 +71,7 @@ namespace MyFirstGameTutorialSample
 
                                 for (int j = 1; j <= enemy[0].freq + objectno; j++)
                                 {
-                                    enemydata tp = enemy[j];
-                                    enemy2[j] = tp;
+                                    enemy2[j] = enemy[j];
                                 }
 
                                 playerpositioncheck.X = temp.position.X;

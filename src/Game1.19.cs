@@ -46,17 +46,17 @@ namespace MyFirstGameTutorialSample
                 {
                     if (confirmmenuy == -371)
                     {
-                        MediaPlayer.Volume = 1.0f * ((float)musicvol / 10.0f) * MathHelper.Clamp(((float)screenwipe / -320), 0, 1);
-                        musicCategory.SetVolume(((float)ambientvol / 10.0f) * MathHelper.Clamp(((float)screenwipe / -320), 0, 1));
+                        MediaPlayer.Volume = 1.0f * (musicvol / 10.0f) * MathHelper.Clamp(((float)screenwipe / -320), 0, 1);
+                        musicCategory.SetVolume((ambientvol / 10.0f) * MathHelper.Clamp(((float)screenwipe / -320), 0, 1));
                     }
                     Vector2 literalplayerposition = new Vector2(playerposition.X - camxint, playerposition.Y + (enemy[riding].squishx * 70) - 7 - camyint);
                     float transparency = 1;
                     if (literalplayerposition.X > 540 && literalplayerposition.X < 740 && literalplayerposition.Y > 260 && literalplayerposition.Y < 460)
                         transparency = 0.5f;
                     if (exitpos != 0)
-                        spriteBatch.Draw(readysteadygo, new Vector2(1280 / 2, 720 / 2), new Rectangle(0, 0, 630, 340), new Color(1f, 1f, 1f, transparency), 0, new Vector2(315, 165), (menufadeinout / (float)1000) + 0.88f, SpriteEffects.None, 1);
+                        spriteBatch.Draw(readysteadygo, new Vector2(1280 / 2, 720 / 2), new Rectangle(0, 0, 630, 340), new Color(1f, 1f, 1f, transparency), 0, new Vector2(315, 165), (menufadeinout / 1000f) + 0.88f, SpriteEffects.None, 1);
                     else
-                        spriteBatch.Draw(readysteadygo, new Vector2(1280 / 2, 720 / 2), new Rectangle(0, 350, 630, 340), new Color(1f, 1f, 1f, transparency), 0, new Vector2(315, 165), (menufadeinout / (float)1000) + 0.88f, SpriteEffects.None, 1);
+                        spriteBatch.Draw(readysteadygo, new Vector2(1280 / 2, 720 / 2), new Rectangle(0, 350, 630, 340), new Color(1f, 1f, 1f, transparency), 0, new Vector2(315, 165), (menufadeinout / 1000f) + 0.88f, SpriteEffects.None, 1);
                     screenwipeacc -= 2;
                     screenwipe -= screenwipeacc;
                     spriteBatch.Draw(fadetowhite, new Rectangle(0, 0, 1280 + screenwipe, 360), Color.Black);
@@ -84,14 +84,14 @@ namespace MyFirstGameTutorialSample
                         if (exitpos != 0)
                         {
                             if (menufadeinout < 125)
-                                spriteBatch.Draw(readysteadygo, new Vector2(1280 / 2, 720 / 2), new Rectangle(0, 0, 630, 340), new Color(1f, 1f, 1f, transparency), 0, new Vector2(315, 165), (menufadeinout / (float)1000) + 0.88f, SpriteEffects.None, 1);
+                                spriteBatch.Draw(readysteadygo, new Vector2(1280 / 2, 720 / 2), new Rectangle(0, 0, 630, 340), new Color(1f, 1f, 1f, transparency), 0, new Vector2(315, 165), (menufadeinout / 1000f) + 0.88f, SpriteEffects.None, 1);
                             else
                                 spriteBatch.Draw(readysteadygo, new Vector2(1280 / 2, 720 / 2), new Rectangle(0, 0, 630, 340), new Color(1f, 1f, 1f, transparency), 0, new Vector2(315, 165), new Vector2((float)Math.Sin((130 - menufadeinout) / 5.0f), 1), SpriteEffects.None, 1);
                         }
                         else
                         {
                             if (menufadeinout < 125)
-                                spriteBatch.Draw(readysteadygo, new Vector2(1280 / 2, 720 / 2), new Rectangle(0, 350, 630, 340), new Color(1f, 1f, 1f, transparency), 0, new Vector2(315, 165), (menufadeinout / (float)1000) + 0.88f, SpriteEffects.None, 1);
+                                spriteBatch.Draw(readysteadygo, new Vector2(1280 / 2, 720 / 2), new Rectangle(0, 350, 630, 340), new Color(1f, 1f, 1f, transparency), 0, new Vector2(315, 165), (menufadeinout / 1000f) + 0.88f, SpriteEffects.None, 1);
                             else
                                 spriteBatch.Draw(readysteadygo, new Vector2(1280 / 2, 720 / 2), new Rectangle(0, 350, 630, 340), new Color(1f, 1f, 1f, transparency), 0, new Vector2(315, 165), new Vector2((float)Math.Sin((130 - menufadeinout) / 5.0f), 1), SpriteEffects.None, 1);
 
@@ -103,7 +103,7 @@ namespace MyFirstGameTutorialSample
                         if (menufadeinout < 135)
                             spriteBatch.Draw(readysteadygo, new Vector2(1280 / 2, 720 / 2 - 20), new Rectangle(670, 0, 290, 240), new Color(1f, 1f, 1f, 1f), 0, new Vector2(145, 120), new Vector2((float)Math.Sin((menufadeinout - 130) / 5.0f), 1), SpriteEffects.None, 1);
                         else
-                            spriteBatch.Draw(readysteadygo, new Vector2(1280 / 2, 720 / 2 - 20), new Rectangle(670, 0, 290, 240), new Color(1f, 1f, 1f, (170 - menufadeinout) / 5.0f), 0, new Vector2(145, 120), menufadeinout / (float)500 + 0.72f, SpriteEffects.None, 1);
+                            spriteBatch.Draw(readysteadygo, new Vector2(1280 / 2, 720 / 2 - 20), new Rectangle(670, 0, 290, 240), new Color(1f, 1f, 1f, (170 - menufadeinout) / 5.0f), 0, new Vector2(145, 120), menufadeinout / 500f + 0.72f, SpriteEffects.None, 1);
                     }
                     if (resetlevel == 150)
                     {

@@ -14,9 +14,9 @@ namespace MyFirstGameTutorialSample
     {
         public void drawobj1_2(int i)
         {
-            camxint = Convert.ToInt32(Convert.ToSingle(enemy[i].position.X) - camera.X);
-            camyint = Convert.ToInt32(Convert.ToSingle(enemy[i].position.Y) - camera.Y);
-            Vector2 draw = new Vector2(Convert.ToSingle(camxint - 1), Convert.ToSingle(camyint - 1));
+            camxint = Convert.ToInt32(enemy[i].position.X - camera.X);
+            camyint = Convert.ToInt32(enemy[i].position.Y - camera.Y);
+            Vector2 draw = new Vector2(camxint - 1, camyint - 1);
 
             if (draw.X + enemy[i].width > -50 && draw.X < 1330 && draw.Y + enemy[i].height > -40 && draw.Y < 760)
             {
@@ -218,7 +218,7 @@ namespace MyFirstGameTutorialSample
 
         public void drawobj3(int i)
         {
-            Vector2 draw = new Vector2(Convert.ToInt32(Convert.ToSingle(enemy[i].position.X) - camera.X) - enemy[i].radius, Convert.ToInt32(Convert.ToSingle(enemy[i].position.Y) - camera.Y) - enemy[i].radius);
+            Vector2 draw = new Vector2(Convert.ToInt32(enemy[i].position.X - camera.X) - enemy[i].radius, Convert.ToInt32(enemy[i].position.Y - camera.Y) - enemy[i].radius);
             if (draw.X + 50 > -50 && draw.X < 1330 && draw.Y + 50 > -40 && draw.Y < 760)
             {
                 switchonscreen[enemy[i].colour] = true;
@@ -282,16 +282,16 @@ namespace MyFirstGameTutorialSample
             enemy[i].angleacc, new Vector2(314, 314), enemy[i].radius / 314f, SpriteEffects.None, 1f);
             spriteBatch.Draw(buzzsawshade, new Vector2(draw.X - 4, draw.Y - 4), null, new Color(1.0f, 1.0f, 1.0f, enemy[i].transparent), 0.0f,
             new Vector2(314, 314), enemy[i].radius / 314f, SpriteEffects.None, 1f);
-            spriteBatch.Draw(sawarm, new Vector2(newposp.X, newposp.Y), null, Color.White, -enemy[i].angle, new Vector2(20, 0), new Vector2(1f, (float)(enemy[i].width / 100)), SpriteEffects.None, 1f);
+            spriteBatch.Draw(sawarm, new Vector2(newposp.X, newposp.Y), null, Color.White, -enemy[i].angle, new Vector2(20, 0), new Vector2(1f, enemy[i].width / 100), SpriteEffects.None, 1f);
             spriteBatch.Draw(sawpivot, new Vector2(start.X - camera.X, start.Y - camera.Y), null, Color.White, -enemy[i].angle, new Vector2(36, 63), new Vector2(1, 1), SpriteEffects.None, 1f);
             spriteBatch.Draw(sawpivot, new Vector2(newposp.X, newposp.Y), null, Color.White, -enemy[i].angle + 3.1415f, new Vector2(37, 63), new Vector2(1, 1), SpriteEffects.None, 1f);
         }
 
         public void drawobj5(int i)
         {
-            camxint = Convert.ToInt32(Convert.ToSingle(enemy[i].position.X) - camera.X);
-            camyint = Convert.ToInt32(Convert.ToSingle(enemy[i].position.Y) - camera.Y);
-            Vector2 draw = new Vector2(Convert.ToSingle(camxint), Convert.ToSingle(camyint));
+            camxint = Convert.ToInt32(enemy[i].position.X - camera.X);
+            camyint = Convert.ToInt32(enemy[i].position.Y - camera.Y);
+            Vector2 draw = new Vector2(camxint, camyint);
 
             if (draw.X + enemy[i].width > 0 && draw.X < 1280 && draw.Y > -40 && draw.Y < 720)
             {

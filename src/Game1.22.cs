@@ -57,8 +57,8 @@ namespace MyFirstGameTutorialSample
         //Rock, diamond & spot
         public void drawobj7(int i)
         {
-            camxint = Convert.ToInt32((float)enemy[i].position.X - camera.X);
-            camyint = Convert.ToInt32((float)enemy[i].position.Y - camera.Y);
+            camxint = Convert.ToInt32(enemy[i].position.X - camera.X);
+            camyint = Convert.ToInt32(enemy[i].position.Y - camera.Y);
 
             Vector2 enemypos = new Vector2(camxint - 1, camyint - 1);
             if (enemypos.X + enemy[i].width > -50 && enemypos.X < 1330 && enemypos.Y + enemy[i].height > -40 && enemypos.Y < 760)
@@ -241,7 +241,7 @@ namespace MyFirstGameTutorialSample
         //Crumbly block
         public void drawobj9(int i)
         {
-            Vector2 enemypos = new Vector2(Convert.ToInt32((float)enemy[i].position.X - camera.X), Convert.ToInt32((float)enemy[i].position.Y - camera.Y));
+            Vector2 enemypos = new Vector2(Convert.ToInt32(enemy[i].position.X - camera.X), Convert.ToInt32(enemy[i].position.Y - camera.Y));
             if (enemypos.X + enemy[i].width > 0 && enemypos.X < 1280 && enemypos.Y + enemy[i].height > 0 && enemypos.Y < 720)
             {
                 spriteBatch.Draw(crumble, new Vector2(enemypos.X + 2 * (float)Math.Sin(enemy[i].timer), enemypos.Y), new Rectangle(enemy[i].animframe * 105 + 2, 2, 105, 85), Color.White, 0, new Vector2(0, 0), 1, SpriteEffects.None, 1);
@@ -251,8 +251,8 @@ namespace MyFirstGameTutorialSample
         //Crumbly thin block
         public void drawobj10(int i)
         {
-            camxint = Convert.ToInt32((float)enemy[i].position.X - camera.X);
-            camyint = Convert.ToInt32((float)enemy[i].position.Y - camera.Y);
+            camxint = Convert.ToInt32(enemy[i].position.X - camera.X);
+            camyint = Convert.ToInt32(enemy[i].position.Y - camera.Y);
 
             Vector2 enemypos = new Vector2(camxint, camyint - 2);
             if (enemypos.X + enemy[i].width > 0 && enemypos.X < 1280 && enemypos.Y > -40 && enemypos.Y < 720)
@@ -273,8 +273,8 @@ namespace MyFirstGameTutorialSample
         //Rock thin
         public void drawobj11(int i)
         {
-            camxint = Convert.ToInt32((float)enemy[i].position.X - camera.X);
-            camyint = Convert.ToInt32((float)enemy[i].position.Y - camera.Y);
+            camxint = Convert.ToInt32(enemy[i].position.X - camera.X);
+            camyint = Convert.ToInt32(enemy[i].position.Y - camera.Y);
 
             Vector2 enemypos = new Vector2(camxint, camyint);
             if (enemypos.X + enemy[i].width > 0 && enemypos.X < 1280 && enemypos.Y > -40 && enemypos.Y < 720)
@@ -321,10 +321,10 @@ namespace MyFirstGameTutorialSample
             eyeblur[3] = enemy[i].position;
             for (int xx = 0; xx < 4; xx += 2)
             {
-                spriteBatch.Draw(eyeboss, new Vector2(eyeblur[xx].X - camera.X, eyeblur[xx].Y - camera.Y), null, new Color(0, 0, 0, 0.3f + (float)xx / 10), enemy[i].rotate, new Vector2(310, 310), new Vector2((float)enemy[i].radius / 600 + (float)enemy[i].squishx / 50, (float)enemy[i].radius / 600 - (float)enemy[i].squishx / 50), SpriteEffects.None, 1);
+                spriteBatch.Draw(eyeboss, new Vector2(eyeblur[xx].X - camera.X, eyeblur[xx].Y - camera.Y), null, new Color(0, 0, 0, 0.3f + (float)xx / 10), enemy[i].rotate, new Vector2(310, 310), new Vector2((float)enemy[i].radius / 600 + enemy[i].squishx / 50, (float)enemy[i].radius / 600 - enemy[i].squishx / 50), SpriteEffects.None, 1);
             }
-            spriteBatch.Draw(eyeboss, new Vector2(enemypos.X, enemypos.Y), null, new Color(1, 1 - (float)(enemy[i].onblock - 2 + enemy[i].animdelay) / 25, 1 - (float)(enemy[i].onblock - 2 + enemy[i].animdelay) / 25, enemy[i].transparent), enemy[i].rotate, new Vector2(310, 310), new Vector2((float)enemy[i].radius / 600 + (float)enemy[i].squishx / 50, (float)enemy[i].radius / 600 - (float)enemy[i].squishx / 50), SpriteEffects.None, 1);
-            spriteBatch.Draw(eyebossshade, new Vector2(enemypos.X, enemypos.Y), null, new Color(1, 1, 1, enemy[i].transparent), 0, new Vector2(310, 310), new Vector2((float)enemy[i].radius / 600 + (float)enemy[i].squishx / 50, (float)enemy[i].radius / 600 - (float)enemy[i].squishx / 50), SpriteEffects.None, 1);
+            spriteBatch.Draw(eyeboss, new Vector2(enemypos.X, enemypos.Y), null, new Color(1, 1 - (float)(enemy[i].onblock - 2 + enemy[i].animdelay) / 25, 1 - (float)(enemy[i].onblock - 2 + enemy[i].animdelay) / 25, enemy[i].transparent), enemy[i].rotate, new Vector2(310, 310), new Vector2((float)enemy[i].radius / 600 + enemy[i].squishx / 50, (float)enemy[i].radius / 600 - enemy[i].squishx / 50), SpriteEffects.None, 1);
+            spriteBatch.Draw(eyebossshade, new Vector2(enemypos.X, enemypos.Y), null, new Color(1, 1, 1, enemy[i].transparent), 0, new Vector2(310, 310), new Vector2((float)enemy[i].radius / 600 + enemy[i].squishx / 50, (float)enemy[i].radius / 600 - enemy[i].squishx / 50), SpriteEffects.None, 1);
         }
         #endregion
     }

@@ -22,9 +22,9 @@ namespace MyFirstGameTutorialSample
         public void obj7(int i) // Falling Down Fire
         {
             int x1 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
-            int x2 = mapcharobj[Convert.ToInt32((float)enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
-            int x3 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32((float)enemy[i].position.Y + 40) / 40];
-            int x4 = mapcharobj[Convert.ToInt32((float)enemy[i].position.X + 50) / 50, Convert.ToInt32((float)enemy[i].position.Y + 40) / 40];
+            int x2 = mapcharobj[Convert.ToInt32(enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
+            int x3 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32(enemy[i].position.Y + 40) / 40];
+            int x4 = mapcharobj[Convert.ToInt32(enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y + 40) / 40];
             if ((x1 >= 38 && x1 <= 45) || (x2 >= 38 && x2 <= 45) || (x3 >= 38 && x3 <= 45) || (x4 >= 38 && x4 <= 45)) // if on a direction changing tile then change the speed2 accordingly
             {
                 bool value = false;
@@ -95,8 +95,8 @@ namespace MyFirstGameTutorialSample
             Vector2 temppos = new Vector2(0, 0);
 
             // Generating Circles Around the Object That Kill The Player
-            temppos.X = enemy[i].position.X + enemy[i].width * Convert.ToSingle(Math.Sin((double)enemy[i].angle));
-            temppos.Y = enemy[i].position.Y + enemy[i].width * Convert.ToSingle(Math.Cos((double)enemy[i].angle));
+            temppos.X = enemy[i].position.X + enemy[i].width * Convert.ToSingle(Math.Sin(enemy[i].angle));
+            temppos.Y = enemy[i].position.Y + enemy[i].width * Convert.ToSingle(Math.Cos(enemy[i].angle));
             
             if (crouching == false)
             {
@@ -162,9 +162,9 @@ namespace MyFirstGameTutorialSample
         {
             enemy[i].position += enemy[i].acc;
             int x1 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
-            int x2 = mapcharobj[Convert.ToInt32((float)enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
-            int x3 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32((float)enemy[i].position.Y + 40) / 40];
-            int x4 = mapcharobj[Convert.ToInt32((float)enemy[i].position.X + 50) / 50, Convert.ToInt32((float)enemy[i].position.Y + 40) / 40];
+            int x2 = mapcharobj[Convert.ToInt32(enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
+            int x3 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32(enemy[i].position.Y + 40) / 40];
+            int x4 = mapcharobj[Convert.ToInt32(enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y + 40) / 40];
             if ((x1 >= 38 && x1 <= 45) || (x2 >= 38 && x2 <= 45) || (x3 >= 38 && x3 <= 45) || (x4 >= 38 && x4 <= 45)) // if on a direction changing tile then change the speed2 accordingly
             {
                 bool value = false;
@@ -284,9 +284,9 @@ namespace MyFirstGameTutorialSample
                 enemy[i].isalive = true;
                 enemy[i].position += enemy[i].acc;
                 int x1 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
-                int x2 = mapcharobj[Convert.ToInt32((float)enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
-                int x3 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32((float)enemy[i].position.Y + 40) / 40];
-                int x4 = mapcharobj[Convert.ToInt32((float)enemy[i].position.X + 50) / 50, Convert.ToInt32((float)enemy[i].position.Y + 40) / 40];
+                int x2 = mapcharobj[Convert.ToInt32(enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
+                int x3 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32(enemy[i].position.Y + 40) / 40];
+                int x4 = mapcharobj[Convert.ToInt32(enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y + 40) / 40];
                 if ((x1 >= 38 && x1 <= 45) || (x2 >= 38 && x2 <= 45) || (x3 >= 38 && x3 <= 45) || (x4 >= 38 && x4 <= 45)) // if on a direction changing tile then change the speed2 accordingly
                 {
                     bool value = false;
@@ -379,9 +379,9 @@ namespace MyFirstGameTutorialSample
             int value = 0;
             enemy[i].position += enemy[i].acc;
             int x1 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
-            int x2 = mapcharobj[Convert.ToInt32((float)enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
-            int x3 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32((float)enemy[i].position.Y + 40) / 40];
-            int x4 = mapcharobj[Convert.ToInt32((float)enemy[i].position.X + 50) / 50, Convert.ToInt32((float)enemy[i].position.Y + 40) / 40];
+            int x2 = mapcharobj[Convert.ToInt32(enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
+            int x3 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32(enemy[i].position.Y + 40) / 40];
+            int x4 = mapcharobj[Convert.ToInt32(enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y + 40) / 40];
 
             if (x1 >= 38 && x1 <= 45 || x2 >= 38 && x2 <= 45 || x3 >= 38 && x3 <= 45 || x4 >= 38 && x4 <= 45)
             {
@@ -511,9 +511,9 @@ namespace MyFirstGameTutorialSample
         {
             enemy[i].position += enemy[i].acc;
             int x1 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
-            int x2 = mapcharobj[Convert.ToInt32((float)enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
-            int x3 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32((float)enemy[i].position.Y + 40) / 40];
-            int x4 = mapcharobj[Convert.ToInt32((float)enemy[i].position.X + 50) / 50, Convert.ToInt32((float)enemy[i].position.Y + 40) / 40];
+            int x2 = mapcharobj[Convert.ToInt32(enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
+            int x3 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32(enemy[i].position.Y + 40) / 40];
+            int x4 = mapcharobj[Convert.ToInt32(enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y + 40) / 40];
             if ((x1 >= 38 && x1 <= 45) || (x2 >= 38 && x2 <= 45) || (x3 >= 38 && x3 <= 45) || (x4 >= 38 && x4 <= 45)) // if on a direction changing tile then change the speed2 accordingly
             {
                 bool value = false;

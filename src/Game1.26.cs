@@ -236,7 +236,7 @@ namespace MyFirstGameTutorialSample
 
                 enemy[i].position.X += enemy[i].acc.X;
                 enemy[i].position.Y += enemy[i].acc.Y;
-                enemy[i].position.X = MathHelper.Clamp(enemy[i].position.X, 310f, ((float)(mapdimx * 50 - 310)));
+                enemy[i].position.X = MathHelper.Clamp(enemy[i].position.X, 310f, mapdimx * 50 - 310);
 
                 if (enemy[i].acc.Y <= 0f)
                 {
@@ -387,7 +387,7 @@ namespace MyFirstGameTutorialSample
                         ParticleData temppart = new ParticleData();
                         temppart.position.X = enemy[i].position.X + rand.Next(-130, 130);
                         temppart.position.Y = enemy[i].position.Y + 280;
-                        temppart.acc = new Vector2((float)(rand.Next(-10, 10) / 10f), -(float)(rand.Next(4, 12) / 5f));
+                        temppart.acc = new Vector2(rand.Next(-10, 10) / 10f, -(rand.Next(4, 12) / 5f));
                         temppart.scale = 1f;
                         temppart.fade = 0.4f;
                         particleList.Add(temppart);
@@ -397,8 +397,8 @@ namespace MyFirstGameTutorialSample
                 if (enemy[i].position.Y >= mapdimy * 40 - 340)
                     enemy[i].acc.Y = 0f;
 
-                enemy[i].position.X = MathHelper.Clamp(enemy[i].position.X, 310f, ((float)(mapdimx * 50 - 310)));
-                enemy[i].position.Y = MathHelper.Clamp(enemy[i].position.Y, 310f, ((float)(mapdimy * 40 - 320)));
+                enemy[i].position.X = MathHelper.Clamp(enemy[i].position.X, 310f, mapdimx * 50 - 310);
+                enemy[i].position.Y = MathHelper.Clamp(enemy[i].position.Y, 310f, mapdimy * 40 - 320);
 
                 if (deathpause == 1)
                     paralized = false;
@@ -619,7 +619,7 @@ namespace MyFirstGameTutorialSample
                 enemy[i].angle += enemy[i].angleacc;
                 if (enemy[i].angle > 6.28f) enemy[i].angle = enemy[i].angle - 6.28f;
                 if (enemy[i].angle < 0f) enemy[i].angle = enemy[i].angle + 6.28f;
-                int loww = Convert.ToInt32((float)(enemy[i].angle / 3.141592653589793) * 18);
+                int loww = Convert.ToInt32((float)(enemy[i].angle / Math.PI) * 18);
                 if (loww < 0) loww = 0;
                 if (loww > 35) loww = 35;
                 int locsin = loww;

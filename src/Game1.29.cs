@@ -19,15 +19,15 @@ namespace MyFirstGameTutorialSample
             //sends the enemy flying off faster with a random upward kick
             Random randomnum = new Random();
             enemy[i].acc.X = enemy[i].acc.X * 4;
-            enemy[i].acc.Y = ((float)randomnum.Next(-40, -10))/(float)2;
+            enemy[i].acc.Y = randomnum.Next(-40, -10) / 2f;
             //resets camera shake
             if (vibesonoff == true) isvibrating = 20;
             iscamerashaking = 20;
             shakeamount = 1;
             //plays sound
-            soundcrash1.Play((float).3, (float)0.0, (float)0.0);
-            soundpop1.Play((float).3, (float)0.0, (float)0.0);
-            soundspinout.Play((float).5, (float)0.0, (float).0);
+            soundcrash1.Play(.3f, 0f, 0f);
+            soundpop1.Play(.3f, 0f, 0f);
+            soundspinout.Play(.5f, 0f, 0f);
             //takes away from main color count
             if (enemy[i].colour == 0) red--;
             else if (enemy[i].colour == 1) blue--;
@@ -215,8 +215,8 @@ namespace MyFirstGameTutorialSample
                 }
                 multiplyList.Add(multi);
                 //calls multiplyer ding
-                soundmultiplyer.Play((float).8, (float)0.0, (float)0.0);
-                soundmultiplytone.Play((float).5, ((float)multi.type - 2) / 7, (float)0.0);
+                soundmultiplyer.Play(.8f, 0f, 0f);
+                soundmultiplytone.Play(.5f, ((float)multi.type - 2) / 7, 0f);
                 if (multiplyer == 2048)
                 {
                     multiplyer = 2049;
@@ -233,9 +233,9 @@ namespace MyFirstGameTutorialSample
         //plays the menu move sound
         public void menumove()
         {
-            if (nextnote == 0) soundmenumove.Play((float).5, (float)-0.01, (float)0.0);
-            else if (nextnote == 1) soundmenumove.Play((float).5, (float)-0.01, (float)0.0);
-            else if (nextnote == 2) soundmenumove.Play((float).5, (float)-0.01, (float)0.0);
+            if (nextnote == 0) soundmenumove.Play(.5f, -0.01f, 0f);
+            else if (nextnote == 1) soundmenumove.Play(.5f, -0.01f, 0f);
+            else if (nextnote == 2) soundmenumove.Play(.5f, -0.01f, 0f);
             nextnote++;
             if (nextnote > 2) nextnote = 0;
         }

@@ -303,7 +303,7 @@ namespace MyFirstGameTutorialSample
                     if (enemy[i].position.Y + enemy[i].height - enemy[i].acc.Y < enemyfally * 40)
                     {
                         if (enemy[i].onscreen)
-                            soundlandgrass.Play(MathHelper.Clamp((float)enemy[i].acc.Y / 30, 0.0f, 0.6f), MathHelper.Clamp((float)enemy[i].acc.Y / 10 - 1, -0.9f, 0), 0);
+                            soundlandgrass.Play(MathHelper.Clamp(enemy[i].acc.Y / 30, 0.0f, 0.6f), MathHelper.Clamp(enemy[i].acc.Y / 10 - 1, -0.9f, 0), 0);
                         enemy[i].position.Y = enemyfally * 40 - enemy[i].height;
                         enemy[i].acc.Y *= -0.4f;
                         enemy[i].landed = true;

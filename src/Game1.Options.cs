@@ -142,20 +142,20 @@ namespace MyFirstGameTutorialSample
             {
                 if (optionsetting == 0)
                 {
-                    musicvol = (int)MathHelper.Clamp(musicvol + change, 0, 10);
+                    musicvol = MathHelper.Clamp(musicvol + change, 0, 10);
                     MediaPlayer.Volume = musicvol / 10f;
                 }
                 else if (optionsetting == 1)
                 {
-                    ambientvol = (int)MathHelper.Clamp(ambientvol + change, 0, 10);
+                    ambientvol = MathHelper.Clamp(ambientvol + change, 0, 10);
                     musicCategory.SetVolume(ambientvol / 10f);
                 }
                 else if (optionsetting == 2)
                 {
-                    soundvol = (int)MathHelper.Clamp(soundvol + change, 0, 10);
+                    soundvol = MathHelper.Clamp(soundvol + change, 0, 10);
                     SoundEffect.MasterVolume = soundvol / 10f;
                 }
-                else if (optionsetting == 3) brightness = (int)MathHelper.Clamp(brightness + change, 0, 10);
+                else if (optionsetting == 3) brightness = MathHelper.Clamp(brightness + change, 0, 10);
                 else if (optionsetting == 4) vibesonoff = !vibesonoff;
                 else if (optionsetting == 5) autosaveonoff = !autosaveonoff;
                 else if (optionsetting <= 13)
@@ -210,8 +210,7 @@ namespace MyFirstGameTutorialSample
                 }
                 else
                 {
-                    object stateObject = "GetDevice for Player One";
-                    StorageDevice.BeginShowSelector(StorageDeviceSelected2, stateObject);
+                    StorageDevice.BeginShowSelector(StorageDeviceSelected2, "GetDevice for Player One");
                 }
             }
         }

@@ -82,8 +82,7 @@ namespace MyFirstGameTutorialSample
                 if (splashscreen == 260)
                 {
                     splashscreen = 261;
-                    object stateObject = "GetDevice for Player One";
-                    StorageDevice.BeginShowSelector(StorageDeviceSelectedread, stateObject);
+                    StorageDevice.BeginShowSelector(StorageDeviceSelectedread, "GetDevice for Player One");
                 }
                 
                 if (splashscreen == 150)

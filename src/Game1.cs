@@ -213,11 +213,11 @@ namespace MyFirstGameTutorialSample
                     for (int i = 0; i <= 170; i++)
                     {
                         Game1.weatherData theNewData = default(Game1.weatherData);
-                        theNewData.position.X = (float)rand.Next(0, 2560);
-                        theNewData.position.Y = (float)rand.Next(0, 1800);
-                        theNewData.scale = (float)rand.Next(-20, 5);
-                        theNewData.acc.Y = (float)rand.Next(-2, 2);
-                        theNewData.acc.X = (float)rand.Next(-2, 0);
+                        theNewData.position.X = rand.Next(0, 2560);
+                        theNewData.position.Y = rand.Next(0, 1800);
+                        theNewData.scale = rand.Next(-20, 5);
+                        theNewData.acc.Y = rand.Next(-2, 2);
+                        theNewData.acc.X = rand.Next(-2, 0);
                         this.weatherList.Add(theNewData);
                     }
                 }
@@ -226,10 +226,10 @@ namespace MyFirstGameTutorialSample
                     for (int i = 0; i <= 350; i++)
                     {
                         Game1.weatherData theNewData = default(Game1.weatherData);
-                        theNewData.position.X = (float)rand.Next(0, 2560);
-                        theNewData.position.Y = (float)rand.Next(0, 1800);
-                        theNewData.scale = (float)rand.Next(2, 4);
-                        theNewData.acc.Y = (float)rand.Next(35, 45) / theNewData.scale;
+                        theNewData.position.X = rand.Next(0, 2560);
+                        theNewData.position.Y = rand.Next(0, 1800);
+                        theNewData.scale = rand.Next(2, 4);
+                        theNewData.acc.Y = rand.Next(35, 45) / theNewData.scale;
                         theNewData.acc.X = -3f;
                         this.weatherList.Add(theNewData);
                     }
@@ -256,11 +256,11 @@ namespace MyFirstGameTutorialSample
                     for (int i = 0; i <= 40; i++)
                     {
                         Game1.weatherData theNewData = default(Game1.weatherData);
-                        theNewData.position.X = (float)rand.Next(0, 2560);
-                        theNewData.position.Y = (float)rand.Next(0, 1800);
-                        theNewData.scale = (float)rand.Next(0, 5);
-                        theNewData.acc.Y = (float)rand.Next(10, 30) / 10f;
-                        theNewData.acc.X = (float)rand.Next(-20, 20) / 15f;
+                        theNewData.position.X = rand.Next(0, 2560);
+                        theNewData.position.Y = rand.Next(0, 1800);
+                        theNewData.scale = rand.Next(0, 5);
+                        theNewData.acc.Y = rand.Next(10, 30) / 10f;
+                        theNewData.acc.X = rand.Next(-20, 20) / 15f;
                         this.weatherList.Add(theNewData);
                     }
                 }
@@ -269,10 +269,10 @@ namespace MyFirstGameTutorialSample
                     for (int i = 0; i <= 350; i++)
                     {
                         Game1.weatherData theNewData = default(Game1.weatherData);
-                        theNewData.position.X = (float)rand.Next(0, 2560);
-                        theNewData.position.Y = (float)rand.Next(0, 1800);
-                        theNewData.scale = (float)rand.Next(2, 4);
-                        theNewData.acc.Y = (float)rand.Next(35, 45) / theNewData.scale;
+                        theNewData.position.X = rand.Next(0, 2560);
+                        theNewData.position.Y = rand.Next(0, 1800);
+                        theNewData.scale = rand.Next(2, 4);
+                        theNewData.acc.Y = rand.Next(35, 45) / theNewData.scale;
                         theNewData.acc.X = -3f;
                         this.weatherList.Add(theNewData);
                     }
@@ -299,10 +299,10 @@ namespace MyFirstGameTutorialSample
                     for (int i = 0; i <= 500; i++)
                     {
                         Game1.weatherData theNewData = default(Game1.weatherData);
-                        theNewData.position.X = (float)rand.Next(0, 2560);
-                        theNewData.position.Y = (float)rand.Next(0, 1800);
-                        theNewData.scale = (float)rand.Next(2, 4);
-                        theNewData.acc.Y = (float)rand.Next(35, 45) / theNewData.scale;
+                        theNewData.position.X = rand.Next(0, 2560);
+                        theNewData.position.Y = rand.Next(0, 1800);
+                        theNewData.scale = rand.Next(2, 4);
+                        theNewData.acc.Y = rand.Next(35, 45) / theNewData.scale;
                         theNewData.acc.X = -3f;
                         this.weatherList.Add(theNewData);
                     }

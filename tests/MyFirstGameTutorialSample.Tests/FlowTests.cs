@@ -8,7 +8,7 @@ using Xunit;
 
 namespace MyFirstGameTutorialSample.Tests
 {
-    // Rewind, checkpoints and hints, death, victory and records, level transitions, music, credits (issue 8, jobs 6-12).
+    // Rewind, checkpoints and hints, death, victory and records, level transitions, music, credits.
     public class FlowTests
     {
         // loads level n the way the game does once the chapter card is past
