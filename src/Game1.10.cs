@@ -45,7 +45,7 @@ namespace MyFirstGameTutorialSample
             enemyfallxleft = (Convert.ToInt32(enemy[i].position.X) - 6) / 50;
             enemyfallxright = (Convert.ToInt32(enemy[i].position.X) + enemy[i].width - 4) / 50;
 
-            int test = Convert.ToInt32(enemy[i].position.Y + 20) / 40;
+            int enemyyy = Convert.ToInt32(enemy[i].position.Y + 20) / 40;
             enemyfally = Convert.ToInt32(enemy[i].position.Y + enemy[i].height) / 40;
 
             int enemyfallyhit = (Convert.ToInt32(enemy[i].position.Y)) / 40;
@@ -73,14 +73,14 @@ namespace MyFirstGameTutorialSample
                 }
             }
 
-            if (enemy[i].acc.X >= 0 && (mapchar[enemyfallxright, test] < 91 || mapchar[enemyfallxright, test + 1] < 91))
+            if (enemy[i].acc.X >= 0 && (mapchar[enemyfallxright, enemyyy] < 91 || mapchar[enemyfallxright, enemyyy + 1] < 91))
             {
                 //RIGHT COLLIDE - SET TO LEFT TO ALLOW FOR UP HILLS
                 enemy[i].position.X = enemyfallxleft * 50 + 5;
                 enemy[i].acc.X = 0;
                 enemyfallxright = (Convert.ToInt32(enemy[i].position.X) + 6) / 50;
             }
-            else if (enemy[i].acc.X <= 0 && (mapchar[enemyfallxleft, test] < 91 || mapchar[enemyfallxleft, test + 1] < 91))
+            else if (enemy[i].acc.X <= 0 && (mapchar[enemyfallxleft, enemyyy] < 91 || mapchar[enemyfallxleft, enemyyy + 1] < 91))
             {
                 //LEFT COLLIDE - SET TO RIGHT TO ALLOW FOR UP HILLS
                 enemy[i].position.X = (enemyfallxright * 50) + 6;

@@ -36,17 +36,17 @@ namespace MyFirstGameTutorialSample {
 				enemy[i].position.Y = MathHelper.Clamp(enemy[i].position.Y, 60f, mapdimy * 40 + 40f);
 				enemyfallxleft = Convert.ToInt32(enemy[i].position.X) / 50;
 				enemyfallxright = (Convert.ToInt32(enemy[i].position.X) + enemy[i].width) / 50;
-				int young;
-				young = Convert.ToInt32(enemy[i].position.Y) / 40;
+				int enemyfalldown;
+				enemyfalldown = Convert.ToInt32(enemy[i].position.Y) / 40;
 				enemyfally = Convert.ToInt32(enemy[i].position.Y + enemy[i].height - 0) / 40;
 				enemy[i].jump = false;
-				if (mapchar[enemyfallxleft, young] < 91 || mapchar[enemyfallxleft + 1, young] < 91 || mapchar[enemyfallxright, young] < 91 || mapchar[enemyfallxleft, enemyfally] < 91 || mapchar[enemyfallxleft + 1, enemyfally] < 91 || mapchar[enemyfallxright, enemyfally] < 91) {
+				if (mapchar[enemyfallxleft, enemyfalldown] < 91 || mapchar[enemyfallxleft + 1, enemyfalldown] < 91 || mapchar[enemyfallxright, enemyfalldown] < 91 || mapchar[enemyfallxleft, enemyfally] < 91 || mapchar[enemyfallxleft + 1, enemyfally] < 91 || mapchar[enemyfallxright, enemyfally] < 91) {
 					enemy[i].jump = true;
 				}
-				for (int old = enemy[0].freq + 1; old <= enemy[0].freq + objectno; ++old) {
-					if (enemy[old].isalive == true) {
-						if ((enemy[old].type == 21 || enemy[old].type == 23 || enemy[old].type == 24 || enemy[old].type == 26) && i != old) {
-							if (enemy[i].position.X + enemy[i].width > enemy[old].position.X && enemy[i].position.X < enemy[old].position.X + enemy[old].width && enemy[i].position.Y + enemy[i].height > enemy[old].position.Y && enemy[i].position.Y < enemy[old].position.Y + enemy[old].height) {
+				for (int j = enemy[0].freq + 1; j <= enemy[0].freq + objectno; ++j) {
+					if (enemy[j].isalive == true) {
+						if ((enemy[j].type == 21 || enemy[j].type == 23 || enemy[j].type == 24 || enemy[j].type == 26) && i != j) {
+							if (enemy[i].position.X + enemy[i].width > enemy[j].position.X && enemy[i].position.X < enemy[j].position.X + enemy[j].width && enemy[i].position.Y + enemy[i].height > enemy[j].position.Y && enemy[i].position.Y < enemy[j].position.Y + enemy[j].height) {
 								enemy[i].jump = true;
 							}
 						}
@@ -126,36 +126,36 @@ namespace MyFirstGameTutorialSample {
 
 		public void updateenemy10(int i) {
 			enemyfallxleft = Convert.ToInt32(enemy[i].position.X) / 50;
-			int old = Convert.ToInt32(enemy[i].position.X + 25) / 50;
+			int enemyfallxcenter = Convert.ToInt32(enemy[i].position.X + 25) / 50;
 			enemyfallxright = (Convert.ToInt32(enemy[i].position.X) + enemy[i].width) / 50;
-			int young = Convert.ToInt32(enemy[i].position.Y + 10) / 40;
+			int enemyfallyup = Convert.ToInt32(enemy[i].position.Y + 10) / 40;
 			enemyfally = Convert.ToInt32(enemy[i].position.Y + enemy[i].height) / 40;
-			int top1 = Convert.ToInt32(enemy[i].position.Y) / 40;
-			int top2 = (Convert.ToInt32(enemy[i].position.X) + 15) / 50;
-			int top3 = (Convert.ToInt32(enemy[i].position.X) + enemy[i].width - 15) / 50;
-			if (mapchar[top2, top1] < 91 || mapchar[top3, top1] < 91) {
+			int enemyfalldown = Convert.ToInt32(enemy[i].position.Y) / 40;
+			int enemyendxleft = (Convert.ToInt32(enemy[i].position.X) + 15) / 50;
+			int enemyendxright = (Convert.ToInt32(enemy[i].position.X) + enemy[i].width - 15) / 50;
+			if (mapchar[enemyendxleft, enemyfalldown] < 91 || mapchar[enemyendxright, enemyfalldown] < 91) {
 				enemy[i].hithead = true;
 			}
-			for (int droid = enemy[0].freq + 1; droid <= enemy[0].freq + objectno; ++droid) {
-				if (enemy[droid].isalive == true) {
-					if ((enemy[droid].type == 21 || enemy[droid].type == 23 || enemy[droid].type == 24 || enemy[droid].type == 26) && i != droid) {
-						if (enemy[i].position.X + enemy[i].width - 15 > enemy[droid].position.X && enemy[i].position.X + 15 < enemy[droid].position.X + enemy[droid].width && enemy[i].position.Y < enemy[droid].position.Y + enemy[droid].height && enemy[i].position.Y > enemy[droid].position.Y + enemy[droid].height - 15) {
+			for (int j = enemy[0].freq + 1; j <= enemy[0].freq + objectno; ++j) {
+				if (enemy[j].isalive == true) {
+					if ((enemy[j].type == 21 || enemy[j].type == 23 || enemy[j].type == 24 || enemy[j].type == 26) && i != j) {
+						if (enemy[i].position.X + enemy[i].width - 15 > enemy[j].position.X && enemy[i].position.X + 15 < enemy[j].position.X + enemy[j].width && enemy[i].position.Y < enemy[j].position.Y + enemy[j].height && enemy[i].position.Y > enemy[j].position.Y + enemy[j].height - 15) {
 							enemy[i].hithead = true;
 						}
 					}
 				}
 			}
 			if (enemy[i].acc.X > 0) {
-				if (!(mapchar[enemyfallxleft, enemyfally] > 90 && mapchar[enemyfallxleft, enemyfally] < 161) && (mapchar[old, enemyfally] > 90 && mapchar[old, enemyfally] < 161)) { // If it turns out we're gonna fall off...
-				} else if (mapchar[enemyfallxright, young] < 91 || mapchar[enemyfallxright, young + 1] < 91 || (!(mapchar[enemyfallxleft, enemyfally] > 90 && mapchar[enemyfallxleft, enemyfally] < 161) && (mapchar[enemyfallxright, enemyfally] > 90 && mapchar[enemyfallxright, enemyfally] < 161))) {
+				if (!(mapchar[enemyfallxleft, enemyfally] > 90 && mapchar[enemyfallxleft, enemyfally] < 161) && (mapchar[enemyfallxcenter, enemyfally] > 90 && mapchar[enemyfallxcenter, enemyfally] < 161)) { // If it turns out we're gonna fall off...
+				} else if (mapchar[enemyfallxright, enemyfallyup] < 91 || mapchar[enemyfallxright, enemyfallyup + 1] < 91 || (!(mapchar[enemyfallxleft, enemyfally] > 90 && mapchar[enemyfallxleft, enemyfally] < 161) && (mapchar[enemyfallxright, enemyfally] > 90 && mapchar[enemyfallxright, enemyfally] < 161))) {
 					enemy[i].position.X -= enemy[i].acc.X;
 					enemy[i].acc.X = -3;
 					enemy[i].facing = false;
 					enemyfallxright = Convert.ToInt32(enemy[i].position.X) / 50;
 				}
 			} else if (enemy[i].acc.X < 0) {
-				if (!(mapchar[enemyfallxright, enemyfally] > 90 && mapchar[enemyfallxright, enemyfally] < 161) && (mapchar[old, enemyfally] > 90 && mapchar[old, enemyfally] < 161)) { // If it turns out we're gonna fall off...
-				} else if (mapchar[enemyfallxleft, young] < 91 || mapchar[enemyfallxleft, young + 1] < 91 || (!(mapchar[enemyfallxright, enemyfally] > 90 && mapchar[enemyfallxright, enemyfally] < 161) && (mapchar[enemyfallxleft, enemyfally] > 90 && mapchar[enemyfallxleft, enemyfally] < 161))) {
+				if (!(mapchar[enemyfallxright, enemyfally] > 90 && mapchar[enemyfallxright, enemyfally] < 161) && (mapchar[enemyfallxcenter, enemyfally] > 90 && mapchar[enemyfallxcenter, enemyfally] < 161)) { // If it turns out we're gonna fall off...
+				} else if (mapchar[enemyfallxleft, enemyfallyup] < 91 || mapchar[enemyfallxleft, enemyfallyup + 1] < 91 || (!(mapchar[enemyfallxright, enemyfally] > 90 && mapchar[enemyfallxright, enemyfally] < 161) && (mapchar[enemyfallxleft, enemyfally] > 90 && mapchar[enemyfallxleft, enemyfally] < 161))) {
 					enemy[i].position.X -= enemy[i].acc.X;
 					enemy[i].acc.X = 3;
 					enemy[i].facing = true;
@@ -168,68 +168,68 @@ namespace MyFirstGameTutorialSample {
 					enemy[i].acc.Y = 15;
 				}
 			}
-			for (int droid = enemy[0].freq + 1; droid <= enemy[0].freq + objectno; ++droid) {
-				if (enemy[droid].isalive == true) {
-					if (enemy[droid].type == 21 || enemy[droid].type == 23 || enemy[droid].type == 24 || enemy[droid].type == 26) {
-						if (enemy[i].position.X + enemy[i].width > enemy[droid].position.X && enemy[i].position.X + enemy[i].width < enemy[droid].position.X + 20 && enemy[i].position.Y + enemy[i].height - 10 > enemy[droid].position.Y && enemy[i].position.Y + 10 < enemy[droid].position.Y + enemy[droid].height) { // Hit a box from the left...
-							enemy[i].position.X = enemy[droid].position.X - enemy[i].width;
+			for (int j = enemy[0].freq + 1; j <= enemy[0].freq + objectno; ++j) {
+				if (enemy[j].isalive == true) {
+					if (enemy[j].type == 21 || enemy[j].type == 23 || enemy[j].type == 24 || enemy[j].type == 26) {
+						if (enemy[i].position.X + enemy[i].width > enemy[j].position.X && enemy[i].position.X + enemy[i].width < enemy[j].position.X + 20 && enemy[i].position.Y + enemy[i].height - 10 > enemy[j].position.Y && enemy[i].position.Y + 10 < enemy[j].position.Y + enemy[j].height) { // Hit a box from the left...
+							enemy[i].position.X = enemy[j].position.X - enemy[i].width;
 							enemy[i].acc.X = -3;
 							enemy[i].facing = false;
 						}
-						if (enemy[i].position.X < enemy[droid].position.X + enemy[droid].width && enemy[i].position.X > enemy[droid].position.X + enemy[droid].width - 20 && enemy[i].position.Y + enemy[i].height - 10 > enemy[droid].position.Y && enemy[i].position.Y + 10 < enemy[droid].position.Y + enemy[droid].height) { // Hit a box from the right...
-							enemy[i].position.X = enemy[droid].position.X + enemy[droid].width;
+						if (enemy[i].position.X < enemy[j].position.X + enemy[j].width && enemy[i].position.X > enemy[j].position.X + enemy[j].width - 20 && enemy[i].position.Y + enemy[i].height - 10 > enemy[j].position.Y && enemy[i].position.Y + 10 < enemy[j].position.Y + enemy[j].height) { // Hit a box from the right...
+							enemy[i].position.X = enemy[j].position.X + enemy[j].width;
 							enemy[i].acc.X = 3;
 							enemy[i].facing = true;
 						}
 					}
 				}
 			}
-			for (int droid = enemy[0].freq + 1; droid <= enemy[0].freq + objectno; ++droid) {
-				if (enemy[droid].isalive == true) {
-					if ((enemy[droid].type == 21 || enemy[droid].type == 23 || enemy[droid].type == 24 || enemy[droid].type == 26) && i != droid) { // Box!
-						if (enemy[i].position.X + enemy[i].width > enemy[droid].position.X && enemy[i].position.X < enemy[droid].position.X + enemy[droid].width && enemy[i].position.Y + enemy[i].height > enemy[droid].position.Y && enemy[i].position.Y + enemy[i].height < enemy[droid].position.Y + 20) { // Hit a box from the top...
-							enemy[i].position.Y = enemy[droid].position.Y - enemy[i].height + 2;
-							if (enemy[droid].type == 24 && enemy[droid].animdelay == 1) {
-								enemy[i].position.X += enemy[droid].acc.X * 0.8f; // ...but it can move!!
+			for (int j = enemy[0].freq + 1; j <= enemy[0].freq + objectno; ++j) {
+				if (enemy[j].isalive == true) {
+					if ((enemy[j].type == 21 || enemy[j].type == 23 || enemy[j].type == 24 || enemy[j].type == 26) && i != j) { // Box!
+						if (enemy[i].position.X + enemy[i].width > enemy[j].position.X && enemy[i].position.X < enemy[j].position.X + enemy[j].width && enemy[i].position.Y + enemy[i].height > enemy[j].position.Y && enemy[i].position.Y + enemy[i].height < enemy[j].position.Y + 20) { // Hit a box from the top...
+							enemy[i].position.Y = enemy[j].position.Y - enemy[i].height + 2;
+							if (enemy[j].type == 24 && enemy[j].animdelay == 1) {
+								enemy[i].position.X += enemy[j].acc.X * 0.8f; // ...but it can move!!
 							} else {
-								enemy[i].position.X += enemy[droid].acc.X;
+								enemy[i].position.X += enemy[j].acc.X;
 							}
-							if (enemy[i].ridden == true) ridingxfudge = enemy[droid].acc.X;
-							enemy[i].acc.Y = enemy[droid].acc.Y * 1.0f;
+							if (enemy[i].ridden == true) ridingxfudge = enemy[j].acc.X;
+							enemy[i].acc.Y = enemy[j].acc.Y * 1.0f;
 							enemy[i].landed = true;
 							if (enemy[i].acc.X > 0) {
-								if (enemy[i].position.X + enemy[i].width > enemy[droid].position.X + enemy[droid].width && enemy[i].position.X + enemy[i].width < enemy[droid].position.X + enemy[droid].width + 10 && enemy[i].position.Y + enemy[i].height + 10 > enemy[droid].position.Y && enemy[i].position.Y + enemy[i].height < enemy[droid].position.Y + 20) { // There might be a wall...
+								if (enemy[i].position.X + enemy[i].width > enemy[j].position.X + enemy[j].width && enemy[i].position.X + enemy[i].width < enemy[j].position.X + enemy[j].width + 10 && enemy[i].position.Y + enemy[i].height + 10 > enemy[j].position.Y && enemy[i].position.Y + enemy[i].height < enemy[j].position.Y + 20) { // There might be a wall...
 									enemy[i].position.X -= enemy[i].acc.X;
 									enemy[i].acc.X = -3;
 									enemy[i].facing = false;
 								}
 							} else if (enemy[i].acc.X < 0) {
-								if (enemy[i].position.X < enemy[droid].position.X && enemy[i].position.X > enemy[droid].position.X - 10 && enemy[i].position.Y + enemy[i].height + 10 > enemy[droid].position.Y && enemy[i].position.Y + enemy[i].height < enemy[droid].position.Y + 20) { // There might be a wall...
+								if (enemy[i].position.X < enemy[j].position.X && enemy[i].position.X > enemy[j].position.X - 10 && enemy[i].position.Y + enemy[i].height + 10 > enemy[j].position.Y && enemy[i].position.Y + enemy[i].height < enemy[j].position.Y + 20) { // There might be a wall...
 									enemy[i].position.X -= enemy[i].acc.X;
 									enemy[i].acc.X = 3;
 									enemy[i].facing = true;
 								}
 							}
 						}
-					} else if ((enemy[droid].type == 28 || enemy[droid].type == 29 || enemy[droid].type == 32) && i != droid) { // Fall Away Platform or Replay Button or Fall Away Platform (Visible)
-						if (enemy[i].acc.Y >= enemy[droid].acc.Y && enemy[i].position.X + enemy[i].width > enemy[droid].position.X && enemy[i].position.X < enemy[droid].position.X + enemy[droid].width && enemy[i].position.Y + enemy[i].height > enemy[droid].position.Y && enemy[i].position.Y + enemy[i].height < enemy[droid].position.Y + 20) { // Hit a platform from the top...
-							enemy[i].position.Y = enemy[droid].position.Y - enemy[i].height + 2;
-							if (enemy[droid].type == 24 && enemy[droid].animdelay == 1) {
-								enemy[i].position.X += enemy[droid].acc.X * 0.8f; // ...but it can move!!
+					} else if ((enemy[j].type == 28 || enemy[j].type == 29 || enemy[j].type == 32) && i != j) { // Fall Away Platform or Replay Button or Fall Away Platform (Visible)
+						if (enemy[i].acc.Y >= enemy[j].acc.Y && enemy[i].position.X + enemy[i].width > enemy[j].position.X && enemy[i].position.X < enemy[j].position.X + enemy[j].width && enemy[i].position.Y + enemy[i].height > enemy[j].position.Y && enemy[i].position.Y + enemy[i].height < enemy[j].position.Y + 20) { // Hit a platform from the top...
+							enemy[i].position.Y = enemy[j].position.Y - enemy[i].height + 2;
+							if (enemy[j].type == 24 && enemy[j].animdelay == 1) {
+								enemy[i].position.X += enemy[j].acc.X * 0.8f; // ...but it can move!!
 							} else {
-								enemy[i].position.X += enemy[droid].acc.X;
+								enemy[i].position.X += enemy[j].acc.X;
 							}
-							if (enemy[i].ridden == true) ridingxfudge = enemy[droid].acc.X;
-							enemy[i].acc.Y = enemy[droid].acc.Y * 1.0f;
+							if (enemy[i].ridden == true) ridingxfudge = enemy[j].acc.X;
+							enemy[i].acc.Y = enemy[j].acc.Y * 1.0f;
 							enemy[i].landed = true;
 							if (enemy[i].acc.X > 0) {
-								if (enemy[i].position.X + enemy[i].width > enemy[droid].position.X + enemy[droid].width && enemy[i].position.X + enemy[i].width < enemy[droid].position.X + enemy[droid].width + 10 && enemy[i].position.Y + enemy[i].height + 10 > enemy[droid].position.Y && enemy[i].position.Y + enemy[i].height < enemy[droid].position.Y + 20) { // There might be a wall...
+								if (enemy[i].position.X + enemy[i].width > enemy[j].position.X + enemy[j].width && enemy[i].position.X + enemy[i].width < enemy[j].position.X + enemy[j].width + 10 && enemy[i].position.Y + enemy[i].height + 10 > enemy[j].position.Y && enemy[i].position.Y + enemy[i].height < enemy[j].position.Y + 20) { // There might be a wall...
 									enemy[i].position.X -= enemy[i].acc.X;
 									enemy[i].acc.X = -3;
 									enemy[i].facing = false;
 								}
 							} else if (enemy[i].acc.X < 0) {
-								if (enemy[i].position.X < enemy[droid].position.X && enemy[i].position.X > enemy[droid].position.X - 10 && enemy[i].position.Y + enemy[i].height + 10 > enemy[droid].position.Y && enemy[i].position.Y + enemy[i].height < enemy[droid].position.Y + 20) { // There might be a wall...
+								if (enemy[i].position.X < enemy[j].position.X && enemy[i].position.X > enemy[j].position.X - 10 && enemy[i].position.Y + enemy[i].height + 10 > enemy[j].position.Y && enemy[i].position.Y + enemy[i].height < enemy[j].position.Y + 20) { // There might be a wall...
 									enemy[i].position.X -= enemy[i].acc.X;
 									enemy[i].acc.X = 3;
 									enemy[i].facing = true;

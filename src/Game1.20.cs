@@ -696,31 +696,31 @@ namespace MyFirstGameTutorialSample
             camxint = Convert.ToInt32(enemy[i].position.X - camera.X);
             camyint = Convert.ToInt32(enemy[i].position.Y - camera.Y);
 
-            Vector2 Te3 = new Vector2(camxint - 1, camyint - 1);
+            Vector2 draw = new Vector2(camxint - 1, camyint - 1);
 
             
 
-            if (Te3.X + enemy[i].width > -50 && Te3.X< 1330 && Te3.Y+enemy[i].height >-40 && Te3.Y < 760)
+            if (draw.X + enemy[i].width > -50 && draw.X< 1330 && draw.Y+enemy[i].height >-40 && draw.Y < 760)
             {
 
                 for (int x = 0; x < enemy[i].height; x += 40)
                 {
-                    if (enemy[i].carrying) spriteBatch.Draw(stabby, new Vector2(Te3.X - 50, Te3.Y + x), new Rectangle(stab*55, 90, 50, 40), Color.White);
-                    if (enemy[i].ridden) spriteBatch.Draw(stabby, new Vector2(Te3.X + enemy[i].width, Te3.Y + x), new Rectangle(stab*55, 135, 50, 40), Color.White);
+                    if (enemy[i].carrying) spriteBatch.Draw(stabby, new Vector2(draw.X - 50, draw.Y + x), new Rectangle(stab*55, 90, 50, 40), Color.White);
+                    if (enemy[i].ridden) spriteBatch.Draw(stabby, new Vector2(draw.X + enemy[i].width, draw.Y + x), new Rectangle(stab*55, 135, 50, 40), Color.White);
 
                 }
                 for (int x = 0; x < enemy[i].width; x += 50)
                 {
-                    if (enemy[i].jump) spriteBatch.Draw(stabby, new Vector2(Te3.X + x, Te3.Y - 40), new Rectangle(stab * 55, 0, 50, 40), Color.White);
-                    if (enemy[i].thrown) spriteBatch.Draw(stabby, new Vector2(Te3.X + x, Te3.Y + enemy[i].height), new Rectangle(stab * 55, 45, 50, 40), Color.White);
+                    if (enemy[i].jump) spriteBatch.Draw(stabby, new Vector2(draw.X + x, draw.Y - 40), new Rectangle(stab * 55, 0, 50, 40), Color.White);
+                    if (enemy[i].thrown) spriteBatch.Draw(stabby, new Vector2(draw.X + x, draw.Y + enemy[i].height), new Rectangle(stab * 55, 45, 50, 40), Color.White);
 
                 }
-                Color cheese = new Color(1, 1, 1, 1);
+                Color tint = new Color(1, 1, 1, 1);
 
-                if (enemy[i].colour == 0) cheese = new Color(1, 0.93f, 0.93f, 1);
-                else if (enemy[i].colour == 1) cheese = new Color(1, 0.93f, 1, 1);
-                else if (enemy[i].colour == 2) cheese = new Color(0.93f, 0.93f, 0.93f, 1);
-                else if (enemy[i].colour == 3) cheese = new Color(0.93f, 1, 0.93f, 1);
+                if (enemy[i].colour == 0) tint = new Color(1, 0.93f, 0.93f, 1);
+                else if (enemy[i].colour == 1) tint = new Color(1, 0.93f, 1, 1);
+                else if (enemy[i].colour == 2) tint = new Color(0.93f, 0.93f, 0.93f, 1);
+                else if (enemy[i].colour == 3) tint = new Color(0.93f, 1, 0.93f, 1);
                 
                 for (int x = 0; x < enemy[i].height; x += 40)
                 {
@@ -734,20 +734,20 @@ namespace MyFirstGameTutorialSample
 
                         if (x == 0)
                         {
-                            if (y == 0) spriteBatch.Draw(rock1, new Vector2(Te3.X + y, Te3.Y + x), new Rectangle(4, 4, 51, 41), cheese);
-                            else if (y == enemy[i].width - 50) spriteBatch.Draw(rock1, new Vector2(Te3.X + y, Te3.Y + x), new Rectangle(170, 4, 51, 41), cheese);
-                            else spriteBatch.Draw(rock1, new Vector2(Te3.X + y, Te3.Y + x), new Rectangle(60 + (xoffset), 4, 50, 41), cheese);
+                            if (y == 0) spriteBatch.Draw(rock1, new Vector2(draw.X + y, draw.Y + x), new Rectangle(4, 4, 51, 41), tint);
+                            else if (y == enemy[i].width - 50) spriteBatch.Draw(rock1, new Vector2(draw.X + y, draw.Y + x), new Rectangle(170, 4, 51, 41), tint);
+                            else spriteBatch.Draw(rock1, new Vector2(draw.X + y, draw.Y + x), new Rectangle(60 + (xoffset), 4, 50, 41), tint);
                         }
                         else if (x == enemy[i].height - 40)
                         {
-                            if (y == 0) spriteBatch.Draw(rock1, new Vector2(Te3.X + y, Te3.Y + x), new Rectangle(224, 5, 51, 41), cheese);
-                            else if (y == enemy[i].width - 50) spriteBatch.Draw(rock1, new Vector2(Te3.X + y, Te3.Y + x), new Rectangle(390, 5, 51, 41), cheese);
-                            else spriteBatch.Draw(rock1, new Vector2(Te3.X + y, Te3.Y + x), new Rectangle(280 + (xoffset), 5, 50, 41), cheese);
+                            if (y == 0) spriteBatch.Draw(rock1, new Vector2(draw.X + y, draw.Y + x), new Rectangle(224, 5, 51, 41), tint);
+                            else if (y == enemy[i].width - 50) spriteBatch.Draw(rock1, new Vector2(draw.X + y, draw.Y + x), new Rectangle(390, 5, 51, 41), tint);
+                            else spriteBatch.Draw(rock1, new Vector2(draw.X + y, draw.Y + x), new Rectangle(280 + (xoffset), 5, 50, 41), tint);
                         }
                         else
                         {
-                            if (y == 0) spriteBatch.Draw(rock1, new Vector2(Te3.X + y, Te3.Y + x), new Rectangle(444 + (yoffset), 5, 51, 40), cheese);
-                            else if (y == enemy[i].width - 50) spriteBatch.Draw(rock1, new Vector2(Te3.X + y, Te3.Y + x), new Rectangle(555 + (yoffset), 5, 51, 40), cheese);
+                            if (y == 0) spriteBatch.Draw(rock1, new Vector2(draw.X + y, draw.Y + x), new Rectangle(444 + (yoffset), 5, 51, 40), tint);
+                            else if (y == enemy[i].width - 50) spriteBatch.Draw(rock1, new Vector2(draw.X + y, draw.Y + x), new Rectangle(555 + (yoffset), 5, 51, 40), tint);
                             else
                             {
                                 if (y <= 1000)
@@ -796,13 +796,13 @@ namespace MyFirstGameTutorialSample
                                     { ny = ((x - 2400) / 40); }
                                 }
                                 
-                                spriteBatch.Draw(rock1, new Vector2(Te3.X + y, Te3.Y + x), new Rectangle(665 + ((block1[nx, ny] - 1) * 55), 5, 50, 40), cheese);
+                                spriteBatch.Draw(rock1, new Vector2(draw.X + y, draw.Y + x), new Rectangle(665 + ((block1[nx, ny] - 1) * 55), 5, 50, 40), tint);
                             }
                         }
                     }
                 }
 
-                if (level != 36 && level != 56) spriteBatch.Draw(rockshade, new Vector2(Te3.X + 4, Te3.Y + 4), null, new Color(1, 1, 1, 1), 0, new Vector2(0, 0), new Vector2((enemy[i].width - 6) / 800f, (enemy[i].height - 6) / 600f), SpriteEffects.None, 1);
+                if (level != 36 && level != 56) spriteBatch.Draw(rockshade, new Vector2(draw.X + 4, draw.Y + 4), null, new Color(1, 1, 1, 1), 0, new Vector2(0, 0), new Vector2((enemy[i].width - 6) / 800f, (enemy[i].height - 6) / 600f), SpriteEffects.None, 1);
             }
         }
 

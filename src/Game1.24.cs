@@ -47,7 +47,7 @@ namespace MyFirstGameTutorialSample
             }
             j = 0; sixy = false;
             camxint = System.Convert.ToInt32(enemy[i].position.X - camera.X); camyint = System.Convert.ToInt32(enemy[i].position.Y - camera.Y);
-            Vector2 cameraMinus1 = new Vector2(camxint - 1, camyint - 1);
+            Vector2 enemypos = new Vector2(camxint - 1, camyint - 1);
 
             cy = 0; // cycle
             cx = 0; // cycle y
@@ -122,8 +122,8 @@ namespace MyFirstGameTutorialSample
                     {
                         if (enemy[i].acc.Y >= enemy[i5].acc.Y && (enemy[i].position.X + enemy[i].width > enemy[i5].position.X) && (enemy[i].position.X < enemy[i5].position.X + enemy[i5].width) && (enemy[i].position.Y + enemy[i].height > enemy[i5].position.Y) && (enemy[i].position.Y + enemy[i].height < enemy[i5].position.Y + 20))
                         {
-                            if (cameraMinus1.X + enemy[i].width > -50 && cameraMinus1.X < 1280 + 50
-                    && cameraMinus1.Y + enemy[i].height > -40 && cameraMinus1.Y < 720 + 40) // culling for sound!
+                            if (enemypos.X + enemy[i].width > -50 && enemypos.X < 1280 + 50
+                    && enemypos.Y + enemy[i].height > -40 && enemypos.Y < 720 + 40) // culling for sound!
                             {
                                 if (enemy[i].acc.Y > 5) { soundintrosteps.Play(MathHelper.Clamp(enemy[i].acc.Y / 10.0f, 0.0f, 1.0f), MathHelper.Clamp(enemy[i].acc.Y / 30.0f, -1.0f, 1.0f), 0.0f); }
                             }
@@ -162,8 +162,8 @@ namespace MyFirstGameTutorialSample
                         if ((enemy[i].position.X + enemy[i].width - 10 > enemy[i5].position.X) && (enemy[i].position.X + 10 < enemy[i5].position.X + enemy[i5].width) && (enemy[i].position.Y + enemy[i].height > enemy[i5].position.Y) && (enemy[i].position.Y + enemy[i].height < enemy[i5].position.Y + 20))
                         {
                             // replicated above
-                            if (cameraMinus1.X + enemy[i].width > -50 && cameraMinus1.X < 1280 + 50
-                    && cameraMinus1.Y + enemy[i].height > -40 && cameraMinus1.Y < 720 + 40) // culling for sound!
+                            if (enemypos.X + enemy[i].width > -50 && enemypos.X < 1280 + 50
+                    && enemypos.Y + enemy[i].height > -40 && enemypos.Y < 720 + 40) // culling for sound!
                             {
                                 if (enemy[i].acc.Y > 5) { soundintrosteps.Play(MathHelper.Clamp(enemy[i].acc.Y / 10.0f, 0.0f, 1.0f), MathHelper.Clamp(enemy[i].acc.Y / 30.0f, -1.0f, 1.0f), 0.0f); }
                             }
@@ -219,8 +219,8 @@ namespace MyFirstGameTutorialSample
                 }
             if (j == 1) // collision on ground
             {
-                if (cameraMinus1.X + enemy[i].width > -50 && cameraMinus1.X < 1280 + 50
-                    && cameraMinus1.Y + enemy[i].height > -40 && cameraMinus1.Y < 720 + 40) // culling for sound!
+                if (enemypos.X + enemy[i].width > -50 && enemypos.X < 1280 + 50
+                    && enemypos.Y + enemy[i].height > -40 && enemypos.Y < 720 + 40) // culling for sound!
                 {
                     if (enemy[i].acc.Y > 5) { soundintrosteps.Play(MathHelper.Clamp(enemy[i].acc.Y / 10.0f, 0.0f, 1.0f), MathHelper.Clamp(enemy[i].acc.Y / 30.0f, -1.0f, 1.0f), 0.0f); }
                 }

@@ -24,17 +24,17 @@ namespace MyFirstGameTutorialSample
             enemy[i].position = enemy[i].position + enemy[i].acc;
 
 
-            int checkpoint1 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
-            int checkpoint2 = mapcharobj[Convert.ToInt32(enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
-            int checkpoint3 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32(enemy[i].position.Y + 40) / 40];
-            int checkpoint4 = mapcharobj[Convert.ToInt32(enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y + 40) / 40];
+            int x1 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
+            int x2 = mapcharobj[Convert.ToInt32(enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
+            int x3 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32(enemy[i].position.Y + 40) / 40];
+            int x4 = mapcharobj[Convert.ToInt32(enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y + 40) / 40];
 
-            if (((checkpoint1 >= 38 && checkpoint1 <= 45) || (checkpoint2 >= 38 && checkpoint2 <= 45) || (checkpoint3 >= 38 && checkpoint3 <= 45) || (checkpoint4 >= 38 && checkpoint4 <= 45)) == true)
+            if (((x1 >= 38 && x1 <= 45) || (x2 >= 38 && x2 <= 45) || (x3 >= 38 && x3 <= 45) || (x4 >= 38 && x4 <= 45)) == true)
             {
                 bool checksonblock = false;
                 if (enemy[i].fire >= 20 && enemy[i].fire <= 34)
                 {
-                    if (checkpoint1 == enemy[i].fire || checkpoint2 == enemy[i].fire || checkpoint3 == enemy[i].fire || checkpoint4 == enemy[i].fire)
+                    if (x1 == enemy[i].fire || x2 == enemy[i].fire || x3 == enemy[i].fire || x4 == enemy[i].fire)
                         checksonblock = true;
 
                 }
@@ -43,40 +43,40 @@ namespace MyFirstGameTutorialSample
 
                 if (checksonblock)
                 {
-                    if (checkpoint1 == 38 || checkpoint2 == 38 || checkpoint3 == 38 || checkpoint4 == 38)
+                    if (x1 == 38 || x2 == 38 || x3 == 38 || x4 == 38)
                         enemy[i].speed2 = new Microsoft.Xna.Framework.Vector2(0, -enemy[i].speed);
-                    if (checkpoint1 == 39 || checkpoint2 == 39 || checkpoint3 == 39 || checkpoint4 == 39)
+                    if (x1 == 39 || x2 == 39 || x3 == 39 || x4 == 39)
                         enemy[i].speed2 = new Microsoft.Xna.Framework.Vector2(0, enemy[i].speed);
-                    if (checkpoint1 == 40 || checkpoint2 == 40 || checkpoint3 == 40 || checkpoint4 == 40)
+                    if (x1 == 40 || x2 == 40 || x3 == 40 || x4 == 40)
                         enemy[i].speed2 = new Microsoft.Xna.Framework.Vector2(-enemy[i].speed, 0);
-                    if (checkpoint1 == 41 || checkpoint2 == 41 || checkpoint3 == 41 || checkpoint4 == 41)
+                    if (x1 == 41 || x2 == 41 || x3 == 41 || x4 == 41)
                         enemy[i].speed2 = new Microsoft.Xna.Framework.Vector2(enemy[i].speed, 0);
-                    if (checkpoint1 == 42 || checkpoint2 == 42 || checkpoint3 == 42 || checkpoint4 == 42)
+                    if (x1 == 42 || x2 == 42 || x3 == 42 || x4 == 42)
                         enemy[i].speed2 = new Microsoft.Xna.Framework.Vector2(enemy[i].speed, -0.8f * enemy[i].speed);
-                    if (checkpoint1 == 43 || checkpoint2 == 43 || checkpoint3 == 43 || checkpoint4 == 43)
+                    if (x1 == 43 || x2 == 43 || x3 == 43 || x4 == 43)
                         enemy[i].speed2 = new Microsoft.Xna.Framework.Vector2(enemy[i].speed, 0.8f * enemy[i].speed);
-                    if (checkpoint1 == 44 || checkpoint2 == 44 || checkpoint3 == 44 || checkpoint4 == 44)
+                    if (x1 == 44 || x2 == 44 || x3 == 44 || x4 == 44)
                         enemy[i].speed2 = new Microsoft.Xna.Framework.Vector2(-enemy[i].speed, 0.8f * enemy[i].speed);
-                    if (checkpoint1 == 45 || checkpoint2 == 45 || checkpoint3 == 45 || checkpoint4 == 45)
+                    if (x1 == 45 || x2 == 45 || x3 == 45 || x4 == 45)
                         enemy[i].speed2 = new Microsoft.Xna.Framework.Vector2(-enemy[i].speed, -0.8f * enemy[i].speed);
                 }
             }
 
 
-            if (checkpoint1 == 46 || checkpoint2 == 46 || checkpoint3 == 46 || checkpoint4 == 46) enemy[i].speed = 1f;
-            else if (checkpoint1 == 47 || checkpoint2 == 47 || checkpoint3 == 47 || checkpoint4 == 47) enemy[i].speed = 2f;
-            else if (checkpoint1 == 48 || checkpoint2 == 48 || checkpoint3 == 48 || checkpoint4 == 48) enemy[i].speed = 3f;
-            else if (checkpoint1 == 49 || checkpoint2 == 49 || checkpoint3 == 49 || checkpoint4 == 49) enemy[i].speed = 4f;
-            else if (checkpoint1 == 55 || checkpoint2 == 55 || checkpoint3 == 55 || checkpoint4 == 55) enemy[i].speed = 5f;
-            else if (checkpoint1 == 56 || checkpoint2 == 56 || checkpoint3 == 56 || checkpoint4 == 56) enemy[i].speed = 6f;
-            else if (checkpoint1 == 50 || checkpoint2 == 50 || checkpoint3 == 50 || checkpoint4 == 50) enemy[i].speed = 0f;
+            if (x1 == 46 || x2 == 46 || x3 == 46 || x4 == 46) enemy[i].speed = 1f;
+            else if (x1 == 47 || x2 == 47 || x3 == 47 || x4 == 47) enemy[i].speed = 2f;
+            else if (x1 == 48 || x2 == 48 || x3 == 48 || x4 == 48) enemy[i].speed = 3f;
+            else if (x1 == 49 || x2 == 49 || x3 == 49 || x4 == 49) enemy[i].speed = 4f;
+            else if (x1 == 55 || x2 == 55 || x3 == 55 || x4 == 55) enemy[i].speed = 5f;
+            else if (x1 == 56 || x2 == 56 || x3 == 56 || x4 == 56) enemy[i].speed = 6f;
+            else if (x1 == 50 || x2 == 50 || x3 == 50 || x4 == 50) enemy[i].speed = 0f;
 
             enemy[i].acc = enemy[i].speed2;
 
             if (enemy[i].acc.X != 0 || enemy[i].acc.Y != 0)
-            if (checkpoint1 == 51 || checkpoint2 == 51 || checkpoint3 == 51 || checkpoint4 == 51)
+            if (x1 == 51 || x2 == 51 || x3 == 51 || x4 == 51)
                 enemy[i].acc.Normalize();
-            else if (checkpoint1 == 52 || checkpoint2 == 52 || checkpoint3 == 52 || checkpoint4 == 52)
+            else if (x1 == 52 || x2 == 52 || x3 == 52 || x4 == 52)
             {
                 enemy[i].acc.Normalize();
                 enemy[i].acc = enemy[i].acc * 2;

@@ -266,15 +266,15 @@ namespace MyFirstGameTutorialSample
             enemyfallxright = (Convert.ToInt32(enemy[i].position.X) + enemy[i].width) / 50;
 
             enemyfally = Convert.ToInt32(enemy[i].position.Y + enemy[i].height) / 40;
-            int enemyyhead = Convert.ToInt32(enemy[i].position.Y+15) / 40;
-            int enemyyy = Convert.ToInt32(enemy[i].position.Y) / 40;
+            int enemyyy = Convert.ToInt32(enemy[i].position.Y+15) / 40;
+            int enemyyhead = Convert.ToInt32(enemy[i].position.Y) / 40;
 
             //head first, fairly firm thingo
             int enemyxlefthead = (Convert.ToInt32(enemy[i].position.X) + 15) / 50;
             int enemyxrighthead = (Convert.ToInt32(enemy[i].position.X) + enemy[i].width - 15) / 50;
 
             
-            if (mapchar[enemyxlefthead, enemyyy] < 91 || mapchar[enemyxrighthead, enemyyy] < 91)
+            if (mapchar[enemyxlefthead, enemyyhead] < 91 || mapchar[enemyxrighthead, enemyyhead] < 91)
             {
                 enemy[i].hithead = true;
             }
@@ -445,7 +445,7 @@ namespace MyFirstGameTutorialSample
                 if (enemy[i].position.Y > mapdimy * 40 + 40) enemy[i].position.Y = 0;
             
                     //hit the block going to the left
-                    if (enemy[i].acc.X <= 0.0f && (mapchar[enemyfallxleft, enemyyhead] < 91 || mapchar[enemyfallxleft, enemyyhead + 1] < 91))
+                    if (enemy[i].acc.X <= 0.0f && (mapchar[enemyfallxleft, enemyyy] < 91 || mapchar[enemyfallxleft, enemyyy + 1] < 91))
                     {
                         enemy[i].acc.X = 0;
 
@@ -453,7 +453,7 @@ namespace MyFirstGameTutorialSample
                         enemy[i].position.X = (enemyfallxleft + 1) * 50;
                     }
                     //hit the block going to the right
-                    if (enemy[i].acc.X >= 0.0f && (mapchar[enemyfallxright, enemyyhead] < 91 || mapchar[enemyfallxright, enemyyhead + 1] < 91))
+                    if (enemy[i].acc.X >= 0.0f && (mapchar[enemyfallxright, enemyyy] < 91 || mapchar[enemyfallxright, enemyyy + 1] < 91))
                     {
                         enemy[i].acc.X = 0;
                         enemy[i].position.X = enemyfallxright * 50 - enemy[i].width - 1;
