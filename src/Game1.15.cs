@@ -25,19 +25,19 @@ namespace MyFirstGameTutorialSample
 			for (int i = 0; i < bulletList.Count; i++)
 			{
 				bulletData bullet = bulletList[i];
-				Vector2 pos222 = new Vector2(bullet.position.X - camera.X + bullet.width / 2, bullet.position.Y - camera.Y + bullet.height / 2);
+				Vector2 drawposition = new Vector2(bullet.position.X - camera.X + bullet.width / 2, bullet.position.Y - camera.Y + bullet.height / 2);
 
 				if (bullet.type == 10)
 				{
 					if (bullet.acc.X > 0)
 					{
-						spriteBatch.Draw(stuffingglow, pos222, null, Color.White, 0, new Vector2(24, 15), 1.3f, SpriteEffects.None, 1);
-						spriteBatch.Draw(stuffing, pos222, new Rectangle(0, stuffingframe * 20, 37, 20), Color.White, 0, new Vector2(18 + 1, 10), 1, SpriteEffects.None, 1);
+						spriteBatch.Draw(stuffingglow, drawposition, null, Color.White, 0, new Vector2(24, 15), 1.3f, SpriteEffects.None, 1);
+						spriteBatch.Draw(stuffing, drawposition, new Rectangle(0, stuffingframe * 20, 37, 20), Color.White, 0, new Vector2(18 + 1, 10), 1, SpriteEffects.None, 1);
 					}
 					else
 					{
-						spriteBatch.Draw(stuffingglow, pos222, null, Color.White, 0, new Vector2(24, 15), 1.3f, SpriteEffects.FlipHorizontally, 1);
-						spriteBatch.Draw(stuffing, pos222, new Rectangle(0, stuffingframe * 20, 37, 20), Color.White, 0, new Vector2(18 + 1, 10), 1, SpriteEffects.FlipHorizontally, 1);
+						spriteBatch.Draw(stuffingglow, drawposition, null, Color.White, 0, new Vector2(24, 15), 1.3f, SpriteEffects.FlipHorizontally, 1);
+						spriteBatch.Draw(stuffing, drawposition, new Rectangle(0, stuffingframe * 20, 37, 20), Color.White, 0, new Vector2(18 + 1, 10), 1, SpriteEffects.FlipHorizontally, 1);
 					}
 				}
 				else if (bullet.type == 5)
@@ -61,11 +61,11 @@ namespace MyFirstGameTutorialSample
 						}
 					}
 
-					spriteBatch.Draw(lasersolid, pos222, null, new Color(1f, 1f, 1f, 1f), 0, new Vector2(29, 5), new Vector2(1.3f, 1), SpriteEffects.None, 1);
+					spriteBatch.Draw(lasersolid, drawposition, null, new Color(1f, 1f, 1f, 1f), 0, new Vector2(29, 5), new Vector2(1.3f, 1), SpriteEffects.None, 1);
 				}
 				else if (bullet.type == 8)
 				{
-					spriteBatch.Draw(fireball, new Vector2(pos222.X, pos222.Y), null, new Color(1f, 1f, 1f, 1f), bullet.rotate, new Vector2(18, 18), 1, SpriteEffects.None, 1);
+					spriteBatch.Draw(fireball, new Vector2(drawposition.X, drawposition.Y), null, new Color(1f, 1f, 1f, 1f), bullet.rotate, new Vector2(18, 18), 1, SpriteEffects.None, 1);
 				}
 			}
 		}
@@ -79,17 +79,17 @@ namespace MyFirstGameTutorialSample
 
 				for (int j = 0; j <= 42; j++)
 				{
-					Vector2 pos222;
+					Vector2 drawposition;
 					
 					if(bullet.type == 5)
 					{
-						pos222 = new Vector2(bullet.position.X - camera.X + rand.Next(-8, 8) + bullet.width / 2, bullet.position.Y - camera.Y + rand.Next(-2, 2) + bullet.height / 2);
-						spriteBatch.Draw(laser, pos222, null, new Color(1f, 1f, 1f, 1f), 0, new Vector2(29, 5), 1, SpriteEffects.None, 1);
+						drawposition = new Vector2(bullet.position.X - camera.X + rand.Next(-8, 8) + bullet.width / 2, bullet.position.Y - camera.Y + rand.Next(-2, 2) + bullet.height / 2);
+						spriteBatch.Draw(laser, drawposition, null, new Color(1f, 1f, 1f, 1f), 0, new Vector2(29, 5), 1, SpriteEffects.None, 1);
 					}
 					else if (bullet.type == 8) // fireball
 					{
-						pos222 = new Vector2(bullet.position.X - camera.X + rand.Next(-3, 3) + bullet.width / 2, bullet.position.Y - camera.Y + rand.Next(-3, 3) + bullet.height / 2);
-						spriteBatch.Draw(fireballglow, new Vector2(pos222.X - 7, pos222.Y - 7), null, new Color(1f, 1f, 1f, 1f), 0, new Vector2(11, 11), 1, SpriteEffects.None, 1);
+						drawposition = new Vector2(bullet.position.X - camera.X + rand.Next(-3, 3) + bullet.width / 2, bullet.position.Y - camera.Y + rand.Next(-3, 3) + bullet.height / 2);
+						spriteBatch.Draw(fireballglow, new Vector2(drawposition.X - 7, drawposition.Y - 7), null, new Color(1f, 1f, 1f, 1f), 0, new Vector2(11, 11), 1, SpriteEffects.None, 1);
 					}
 					else if (bullet.type == 10)
 					{
@@ -104,8 +104,8 @@ namespace MyFirstGameTutorialSample
 			{
 				ParticleData particle = particleList[i];
 
-				Vector2 pos222 = new Vector2(particle.position.X - camera.X, particle.position.Y - camera.Y);
-				spriteBatch.Draw(smoke1, pos222, null, new Color(1, 1, 1, particle.fade), 0, new Vector2(0, 0), particle.scale, SpriteEffects.None, 1);
+				Vector2 drawposition = new Vector2(particle.position.X - camera.X, particle.position.Y - camera.Y);
+				spriteBatch.Draw(smoke1, drawposition, null, new Color(1, 1, 1, particle.fade), 0, new Vector2(0, 0), particle.scale, SpriteEffects.None, 1);
 			}
 		}
 
@@ -116,8 +116,8 @@ namespace MyFirstGameTutorialSample
 			{
 				FungusData particle = fungusList[i];
 
-				Vector2 pos222 = new Vector2(particle.position.X - camera.X, particle.position.Y - camera.Y);
-				spriteBatch.Draw(smoke1, pos222, null, new Color(0f, 0f, 0f, 1f), 0, new Vector2(0, 0), (3 - Math.Abs(particle.acc)) / 5, SpriteEffects.None, 1);
+				Vector2 drawposition = new Vector2(particle.position.X - camera.X, particle.position.Y - camera.Y);
+				spriteBatch.Draw(smoke1, drawposition, null, new Color(0f, 0f, 0f, 1f), 0, new Vector2(0, 0), (3 - Math.Abs(particle.acc)) / 5, SpriteEffects.None, 1);
 			}
 		}
 
@@ -127,7 +127,7 @@ namespace MyFirstGameTutorialSample
 			{
 				coinData particle = coinList[i];
 
-				Vector2 p22 = new Vector2(particle.position.X - camera.X, particle.position.Y - camera.Y);
+				Vector2 drawposition = new Vector2(particle.position.X - camera.X, particle.position.Y - camera.Y);
 
 				switch (particle.type)
 				{
@@ -140,14 +140,14 @@ namespace MyFirstGameTutorialSample
 
 				if (particle.type == 0) // for coins
 				{
-					spriteBatch.Draw(coin1, p22, new Rectangle(coinframe * 60, 0, 51, 50), new Color(1, 1, 1, particle.fade), 0, new Vector2(0, 0), 0.85f, SpriteEffects.None, 1);
+					spriteBatch.Draw(coin1, drawposition, new Rectangle(coinframe * 60, 0, 51, 50), new Color(1, 1, 1, particle.fade), 0, new Vector2(0, 0), 0.85f, SpriteEffects.None, 1);
 				}
 				else
 				{
 					if (particle.type == 14 || particle.type == 15)
-						spriteBatch.Draw(fruits, new Vector2(p22.X + 12, p22.Y + 11), new Rectangle((particle.type - 1) * 40, 0, 40, 40), new Color(1, 1, 1, particle.fade), particle.frame / 20f - 0.6f, new Vector2(20, 20), 1.3f, SpriteEffects.None, 1);
+						spriteBatch.Draw(fruits, new Vector2(drawposition.X + 12, drawposition.Y + 11), new Rectangle((particle.type - 1) * 40, 0, 40, 40), new Color(1, 1, 1, particle.fade), particle.frame / 20f - 0.6f, new Vector2(20, 20), 1.3f, SpriteEffects.None, 1);
 					else
-						spriteBatch.Draw(fruits, new Vector2(p22.X + 12, p22.Y + 11), new Rectangle((particle.type - 1) * 40, 0, 40, 40), new Color(1, 1, 1, particle.fade), particle.frame / 20f, new Vector2(20, 20), 1.3f, SpriteEffects.None, 1);
+						spriteBatch.Draw(fruits, new Vector2(drawposition.X + 12, drawposition.Y + 11), new Rectangle((particle.type - 1) * 40, 0, 40, 40), new Color(1, 1, 1, particle.fade), particle.frame / 20f, new Vector2(20, 20), 1.3f, SpriteEffects.None, 1);
 				}
 			}
 		}
@@ -162,8 +162,8 @@ namespace MyFirstGameTutorialSample
 
 				for (int j = 0; j <= 12; j++)
 				{
-					Vector2 pos222 = new Vector2(particle.position.X - camera.X + rand.Next(-2, 2), particle.position.Y - camera.Y + rand.Next(-2, 2));
-					spriteBatch.Draw(sparky, pos222, null, new Color(1, 1, 1, particle.fade), particle.rotate, new Vector2(25, 0), 1, SpriteEffects.None, 1);
+					Vector2 drawposition = new Vector2(particle.position.X - camera.X + rand.Next(-2, 2), particle.position.Y - camera.Y + rand.Next(-2, 2));
+					spriteBatch.Draw(sparky, drawposition, null, new Color(1, 1, 1, particle.fade), particle.rotate, new Vector2(25, 0), 1, SpriteEffects.None, 1);
 				}
 			}
 		}
@@ -174,8 +174,8 @@ namespace MyFirstGameTutorialSample
 			{
 				deathhaloData particle = deathhaloList[i];
 
-				Vector2 pos222 = new Vector2(particle.position.X - camera.X, particle.position.Y - camera.Y);
-				spriteBatch.Draw(coloureddeath, pos222, null, new Color(particle.red, particle.green, particle.blue, 1 - particle.scale/9), 0, new Vector2(63, 63), particle.scale*2, SpriteEffects.None, 1);
+				Vector2 drawposition = new Vector2(particle.position.X - camera.X, particle.position.Y - camera.Y);
+				spriteBatch.Draw(coloureddeath, drawposition, null, new Color(particle.red, particle.green, particle.blue, 1 - particle.scale/9), 0, new Vector2(63, 63), particle.scale*2, SpriteEffects.None, 1);
 			}
 		}
 
@@ -186,8 +186,8 @@ namespace MyFirstGameTutorialSample
 			{
 				petalData particle = petalList[i];
 
-				Vector2 pos222 = new Vector2(particle.position.X - camera.X, particle.position.Y - camera.Y);
-				spriteBatch.Draw(petals, pos222, new Rectangle(particle.frame * 40, 0, 39, 39), new Color(particle.red, particle.green, particle.blue, particle.fade), particle.rotate, new Vector2(0, 0), 1, SpriteEffects.None, 1);
+				Vector2 drawposition = new Vector2(particle.position.X - camera.X, particle.position.Y - camera.Y);
+				spriteBatch.Draw(petals, drawposition, new Rectangle(particle.frame * 40, 0, 39, 39), new Color(particle.red, particle.green, particle.blue, particle.fade), particle.rotate, new Vector2(0, 0), 1, SpriteEffects.None, 1);
 			}
 		}
 
@@ -198,8 +198,8 @@ namespace MyFirstGameTutorialSample
 			{
 				multiplyData particle = multiplyList[i];
 
-				Vector2 pos222 = new Vector2(particle.position.X - camera.X, particle.position.Y - camera.Y);
-				spriteBatch.Draw(multfont, pos222, new Rectangle(0, particle.type*150, 350, 150), new Color(1, 1, 1, particle.fade/2), 0, new Vector2(175, 75), particle.size, SpriteEffects.None, 1);
+				Vector2 drawposition = new Vector2(particle.position.X - camera.X, particle.position.Y - camera.Y);
+				spriteBatch.Draw(multfont, drawposition, new Rectangle(0, particle.type*150, 350, 150), new Color(1, 1, 1, particle.fade/2), 0, new Vector2(175, 75), particle.size, SpriteEffects.None, 1);
 			}
 		}
 
@@ -248,11 +248,11 @@ namespace MyFirstGameTutorialSample
 
 			if (flashbacksleft > 0)
 			{
-				float add0 = (flashbacktimer - 300)/ 65f;
-				Color cola = new Color(1 - add0, 1, 1 - add0,1);
+				float flashtint = (flashbacktimer - 300)/ 65f;
+				Color flashcolour = new Color(1 - flashtint, 1, 1 - flashtint,1);
 				// draw
 				spriteBatch.Draw(colourgauge, new Vector2(1151, 78), new Rectangle(360, 0, 64, 64), new Color(0,0,0,0.3f), flashbacktimer / 15f, new Vector2(35, 30), 1, SpriteEffects.None, 1);
-				spriteBatch.Draw(colourgauge, new Vector2(1155, 74), new Rectangle(360, 0, 64, 64), cola, flashbacktimer / 15f, new Vector2(35, 30), 1, SpriteEffects.None, 1);
+				spriteBatch.Draw(colourgauge, new Vector2(1155, 74), new Rectangle(360, 0, 64, 64), flashcolour, flashbacktimer / 15f, new Vector2(35, 30), 1, SpriteEffects.None, 1);
 			}
 
 			if (multimerrecharge) // add 20 each frame up to 600, then stop recharging
@@ -306,44 +306,44 @@ namespace MyFirstGameTutorialSample
 				}
 
 				// draw
-				float add3 = multimer / 95f / 30f;
-				float add2 = -add3;
+				float shadowstep = multimer / 95f / 30f;
+				float shadowangle = -shadowstep;
 				for (int i = 1; i < 30; i++)
 				{
-					add2 += add3;
-					spriteBatch.Draw(multgague, new Vector2(446, 89), null, new Color(0,0,0,0.2f), add2, new Vector2(0, 31), multstartend / 20f, SpriteEffects.None, 1);
+					shadowangle += shadowstep;
+					spriteBatch.Draw(multgague, new Vector2(446, 89), null, new Color(0,0,0,0.2f), shadowangle, new Vector2(0, 31), multstartend / 20f, SpriteEffects.None, 1);
 				}
 
-				float add = multimer / 95f / 30f;
-				float add0 = -add;
+				float gaugestep = multimer / 95f / 30f;
+				float gaugeangle = -gaugestep;
 				for (int i = 1; i < 30; i++)
 				{
-					add0 += add;
-					spriteBatch.Draw(multgague, new Vector2(450, 85), null, new Color(1f, 1f, 1f, 1f), add0, new Vector2(0, 31), multstartend / 20f, SpriteEffects.None, 1);
+					gaugeangle += gaugestep;
+					spriteBatch.Draw(multgague, new Vector2(450, 85), null, new Color(1f, 1f, 1f, 1f), gaugeangle, new Vector2(0, 31), multstartend / 20f, SpriteEffects.None, 1);
 				}
 				spriteBatch.Draw(multgagueback, new Vector2(450, 85), null, new Color(1f, 1f, 1f, 1f), 0, new Vector2(12, 31), multstartend / 20f, SpriteEffects.None, 1);
 
-				string add4 = "!?!?!";
-				Color add5 = new Color(1, 0.1f, 0.1f, 1);
+				string multtext = "!?!?!";
+				Color multcolour = new Color(1, 0.1f, 0.1f, 1);
 
 				switch (multiplyer)
 				{
-					case 2: add4 = "x1";  add5 = new Color(1, 1, 0.5f, 1); break;
-					case 4: add4 = "x2"; add5 = new Color(1, 1, 0.5f, 1); break;
-					case 8: add4 = "x4"; add5 = new Color(1, 0.9f, 0.1f, 1); break;
-					case 16: add4 = "x8"; add5 = new Color(1, 0.8f, 0.3f, 1); break;
-					case 32: add4 = "x16"; add5 = new Color(1, 0.8f, 0.4f, 1); break;
-					case 64: add4 = "x32"; add5 = new Color(1, 0.7f, 0.5f, 1); break;
-					case 128: add4 = "x64"; add5 = new Color(1, 0.6f, 0.5f, 1); break;
-					case 256: add4 = "x128"; add5 = new Color(1, 0.4f, 0.4f, 1); break;
-					case 512: add4 = "x256"; add5 = new Color(1, 0.1f, 0.1f, 1); break;
-					case 1024: add4 = "x512"; add5 = new Color(1, 0.1f, 0.1f, 1); break;
+					case 2: multtext = "x1";  multcolour = new Color(1, 1, 0.5f, 1); break;
+					case 4: multtext = "x2"; multcolour = new Color(1, 1, 0.5f, 1); break;
+					case 8: multtext = "x4"; multcolour = new Color(1, 0.9f, 0.1f, 1); break;
+					case 16: multtext = "x8"; multcolour = new Color(1, 0.8f, 0.3f, 1); break;
+					case 32: multtext = "x16"; multcolour = new Color(1, 0.8f, 0.4f, 1); break;
+					case 64: multtext = "x32"; multcolour = new Color(1, 0.7f, 0.5f, 1); break;
+					case 128: multtext = "x64"; multcolour = new Color(1, 0.6f, 0.5f, 1); break;
+					case 256: multtext = "x128"; multcolour = new Color(1, 0.4f, 0.4f, 1); break;
+					case 512: multtext = "x256"; multcolour = new Color(1, 0.1f, 0.1f, 1); break;
+					case 1024: multtext = "x512"; multcolour = new Color(1, 0.1f, 0.1f, 1); break;
 				}
 
-				int offset = add4.Length*14/2;
+				int offset = multtext.Length*14/2;
 
-				spriteBatch.DrawString(euphoric3d18background, add4, new Vector2(450, 75), add5, 0, new Vector2(offset, 5), Math.Abs(multspin / 15f) * (multstartend / 20f), SpriteEffects.None, 1);
-				spriteBatch.DrawString(euphoric3d18, add4, new Vector2(450, 75), Color.Black, 0, new Vector2(offset, 5), Math.Abs(multspin / 15f) * (multstartend / 20f), SpriteEffects.None, 1);
+				spriteBatch.DrawString(euphoric3d18background, multtext, new Vector2(450, 75), multcolour, 0, new Vector2(offset, 5), Math.Abs(multspin / 15f) * (multstartend / 20f), SpriteEffects.None, 1);
+				spriteBatch.DrawString(euphoric3d18, multtext, new Vector2(450, 75), Color.Black, 0, new Vector2(offset, 5), Math.Abs(multspin / 15f) * (multstartend / 20f), SpriteEffects.None, 1);
 
 				if (tallymult < multiplyer) // and store it for the ending screen to use for tallies!
 					tallymult = multiplyer;

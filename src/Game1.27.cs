@@ -217,13 +217,13 @@ namespace MyFirstGameTutorialSample
                         Vector2 tilep = new Vector2((x * 50) - 3, (y * 40) - 3);
                         if (mapchar[x, y - 1] >= 91)
                         {
-                            bool newtile = false;
+                            bool tilefound = false;
                             for (int i = 0; i < weather2List.Count; i++)
                             {
                                 weather2Data tileweather = weather2List[i];
                                 if (x == tileweather.tileposition.X && y == tileweather.tileposition.Y)
                                 {
-                                    newtile = true;
+                                    tilefound = true;
                                     tileweather.frame = tileweather.frame + 1;
                                     if (tileweather.frame > 5)
                                     {
@@ -234,7 +234,7 @@ namespace MyFirstGameTutorialSample
                                     weather2List[i] = tileweather;
                                 }
                             }
-                            if (!newtile)
+                            if (!tilefound)
                             {
                                 weather2Data tileweather = new weather2Data();
                                 tileweather.tileposition.X = x;

@@ -104,7 +104,7 @@ namespace MyFirstGameTutorialSample
 			}
 			}
 						
-			float whatdd = duckbuffer * 0.1f;
+			float duckthreshold = duckbuffer * 0.1f;
 			
 			if (toggleit == true) {
 			    graphics.ToggleFullScreen();
@@ -181,7 +181,7 @@ namespace MyFirstGameTutorialSample
                 menuleft = true;
             }
 
-            if (keydown == false && keyboardState.IsKeyDown(Keys.Down) == false && padState.IsButtonDown(Buttons.DPadDown) == false && padState.IsButtonDown(Buttons.RightShoulder) == false && padState.IsButtonDown(Buttons.LeftShoulder) == false && padState.ThumbSticks.Left.Y >= -0.5 && lstick.Y <= whatdd)
+            if (keydown == false && keyboardState.IsKeyDown(Keys.Down) == false && padState.IsButtonDown(Buttons.DPadDown) == false && padState.IsButtonDown(Buttons.RightShoulder) == false && padState.IsButtonDown(Buttons.LeftShoulder) == false && padState.ThumbSticks.Left.Y >= -0.5 && lstick.Y <= duckthreshold)
             {
 				pressdown = false;
             }
@@ -839,9 +839,9 @@ playermapy = Convert.ToInt32(playerposition.Y) / 40;
 			    playeraccx = 8;
                             facing = false;
 
-				int asdf = rnd.Next(0, 5);
-				if (asdf < 2) soundjump2.Play(0.4f , 0.7f , 0.0f);
-				else if (asdf < 4) soundjump3.Play(0.4f , 0.5f , 0.0f);
+				int jumpsound = rnd.Next(0, 5);
+				if (jumpsound < 2) soundjump2.Play(0.4f , 0.7f , 0.0f);
+				else if (jumpsound < 4) soundjump3.Play(0.4f , 0.5f , 0.0f);
 				else soundjump1.Play(0.4f , 0.7f , 0.0f);
 
             	for (int i = -10; i <= 10; i += 2)
@@ -861,9 +861,9 @@ playermapy = Convert.ToInt32(playerposition.Y) / 40;
 			    playeraccx = -8;
                             facing = true;
 
-				int asdf = rnd.Next(0, 5);
-				if (asdf < 2) soundjump2.Play(0.4f , 0.7f , 0.0f);
-				else if (asdf < 4) soundjump3.Play(0.4f , 0.5f , 0.0f);
+				int jumpsound = rnd.Next(0, 5);
+				if (jumpsound < 2) soundjump2.Play(0.4f , 0.7f , 0.0f);
+				else if (jumpsound < 4) soundjump3.Play(0.4f , 0.5f , 0.0f);
 				else soundjump1.Play(0.4f , 0.7f , 0.0f);
 
             	for (int i = -10; i <= 10; i += 2)

@@ -505,9 +505,9 @@ namespace MyFirstGameTutorialSample
                     if (playeraccx > 8) playeraccx = 8;
                     if (playeraccx < -8) playeraccx = -8;
                     runon += playeraccx;
-                    int roninthardwaylign = Convert.ToInt32(runon);
-                    if (runon > 0) vec = new Vector2(playerposition.X - 1081 + roninthardwaylign - camxint, playerposition.Y + enemy[riding].squishx * 70 - 7 - camyint);
-                    else vec = new Vector2(playerposition.X + 1081 + roninthardwaylign - camxint, playerposition.Y + enemy[riding].squishx * 70 - 7 - camyint);
+                    int runonint = Convert.ToInt32(runon);
+                    if (runon > 0) vec = new Vector2(playerposition.X - 1081 + runonint - camxint, playerposition.Y + enemy[riding].squishx * 70 - 7 - camyint);
+                    else vec = new Vector2(playerposition.X + 1081 + runonint - camxint, playerposition.Y + enemy[riding].squishx * 70 - 7 - camyint);
                     animdelay++;
                     if (animdelay > 1)
                     {

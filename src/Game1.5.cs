@@ -21,20 +21,20 @@ namespace MyFirstGameTutorialSample
                 enemy[0].acc.X = 0; enemy[0].acc.Y = 0;
 
                 shadowkin = 0; exitpos = 0; fbt = 180;
-                Random thevar = new Random();
-                short[,] mapxx = new short[mapdimx, mapdimy];
-                short[,] mapyy = new short[mapdimx, mapdimy];
+                Random rand = new Random();
+                short[,] maptiles = new short[mapdimx, mapdimy];
+                short[,] mapobjects = new short[mapdimx, mapdimy];
                 camera.X = 100;
                 camera.Y = 100;
                 cameraacc.X = 0;
                 cameraacc.Y = 0;
                 playerposition.X = 400;
                 playerposition.Y = 400;
-                mapxx = loadmap(mapxx);
-                mapyy = loadmapobj(mapyy);
+                maptiles = loadmap(maptiles);
+                mapobjects = loadmapobj(mapobjects);
                 
-                mapdimy = mapxx.GetLength(0) - 1;
-                mapdimx = mapxx.GetLength(1) - 1;
+                mapdimy = maptiles.GetLength(0) - 1;
+                mapdimx = maptiles.GetLength(1) - 1;
                 
                 mapchar = new short[mapdimx + 1, mapdimy + 5];
                 mapcharobj = new short[mapdimx + 1, mapdimy + 5];
@@ -45,8 +45,8 @@ namespace MyFirstGameTutorialSample
                 {
                     for (int x = 0; x <= mapdimx; x++)
                     {
-                        mapchar[x, y] = mapxx[y, x];
-                        mapcharobj[x, y] = mapyy[y, x];
+                        mapchar[x, y] = maptiles[y, x];
+                        mapcharobj[x, y] = mapobjects[y, x];
                         if (mapcharobj[x, y] != 0)
                         {
                             mapcharobj[x, y] = (short)(mapcharobj[x, y] - 210);
@@ -110,7 +110,7 @@ namespace MyFirstGameTutorialSample
                             enemy[k].squishy = 0;
                             enemy[k].transparent = 1f;
                             enemy[k].rotate = 0f;
-                            enemy[k].animframe = thevar.Next(0, 6);
+                            enemy[k].animframe = rand.Next(0, 6);
                             enemy[0].freq++;
                             whatcolour(k, y, e);
 

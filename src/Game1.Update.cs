@@ -155,34 +155,34 @@ namespace MyFirstGameTutorialSample
                     if (cloudmove3 > 1600) cloudmove3 = 0;
                     cloudmove2 += 0.3f;
                     if (cloudmove2 > 2200) cloudmove2 = 0;
-                    Vector2 raycam = new Vector2(0f, (camera.Y + (25f * Convert.ToSingle(Math.Sin(cloudmove1 / 20f)))) * 0.05f);
-                    spriteBatch.Draw(clouds1, new Vector2(0, 650f - raycam.Y), new Rectangle(0, 0, 1400, 165),
+                    Vector2 cloudoffset = new Vector2(0f, (camera.Y + (25f * Convert.ToSingle(Math.Sin(cloudmove1 / 20f)))) * 0.05f);
+                    spriteBatch.Draw(clouds1, new Vector2(0, 650f - cloudoffset.Y), new Rectangle(0, 0, 1400, 165),
                         new Color(red, green, blue, 0.5f), 0f, new Vector2(0, 0), new Vector2(0.5f, 0.5f), SpriteEffects.None, 1f);
-                    spriteBatch.Draw(clouds1, new Vector2(640f, 650f - raycam.Y), new Rectangle(0, 0, 1400, 165),
+                    spriteBatch.Draw(clouds1, new Vector2(640f, 650f - cloudoffset.Y), new Rectangle(0, 0, 1400, 165),
                         new Color(red, green, blue, 0.5f), 0f, new Vector2(0, 0), new Vector2(0.5f, 0.5f), SpriteEffects.None, 1f);
-                    raycam = new Vector2((camera.X * 0.1f), (camera.Y + (50f * Convert.ToSingle(Math.Sin(cloudmove1 / 20f))) )* 0.07f);
-                    if (raycam.X < 2340f)
-                        spriteBatch.Draw(clouds1, new Vector2(-raycam.X - cloudmove1 - 500f, 520f - raycam.Y), new Rectangle(0, 0, 1400, 165),
+                    cloudoffset = new Vector2((camera.X * 0.1f), (camera.Y + (50f * Convert.ToSingle(Math.Sin(cloudmove1 / 20f))) )* 0.07f);
+                    if (cloudoffset.X < 2340f)
+                        spriteBatch.Draw(clouds1, new Vector2(-cloudoffset.X - cloudmove1 - 500f, 520f - cloudoffset.Y), new Rectangle(0, 0, 1400, 165),
                         new Color(red, green, blue, 0.75f));
-                    spriteBatch.Draw(clouds1, new Vector2(1400f - raycam.X - cloudmove1 - 500f, 520f - raycam.Y), new Rectangle(0, 0, 1400, 165),
+                    spriteBatch.Draw(clouds1, new Vector2(1400f - cloudoffset.X - cloudmove1 - 500f, 520f - cloudoffset.Y), new Rectangle(0, 0, 1400, 165),
                         new Color(red, green, blue, 0.75f));
-                    spriteBatch.Draw(clouds1, new Vector2(2800f - raycam.X - cloudmove1 - 500f, 520f - raycam.Y), new Rectangle(0, 0, 1400, 165),
+                    spriteBatch.Draw(clouds1, new Vector2(2800f - cloudoffset.X - cloudmove1 - 500f, 520f - cloudoffset.Y), new Rectangle(0, 0, 1400, 165),
                         new Color(red, green, blue, 0.75f));
 
 
-                    raycam = new Vector2((camera.X * 0.11f), (camera.Y + (150f * Convert.ToSingle(Math.Sin(cloudmove1 / 20f)))) * 0.08f);
-                    if (raycam.X < 2340f)
-                        spriteBatch.Draw(clouds3, new Vector2(-raycam.X - cloudmove3 - 1250f, 320f - raycam.Y), new Rectangle(0, 0, 1600, 300), new Color(red, green, blue));
-                    spriteBatch.Draw(clouds3, new Vector2(1600f - raycam.X - cloudmove3 - 1250f, 320f - raycam.Y), new Rectangle(0, 0, 1600, 300), new Color(red, green, blue));
-                    spriteBatch.Draw(clouds3, new Vector2(3200f - raycam.X - cloudmove3 - 1250f, 320f - raycam.Y), new Rectangle(0, 0, 1600, 300), new Color(red, green, blue));
+                    cloudoffset = new Vector2((camera.X * 0.11f), (camera.Y + (150f * Convert.ToSingle(Math.Sin(cloudmove1 / 20f)))) * 0.08f);
+                    if (cloudoffset.X < 2340f)
+                        spriteBatch.Draw(clouds3, new Vector2(-cloudoffset.X - cloudmove3 - 1250f, 320f - cloudoffset.Y), new Rectangle(0, 0, 1600, 300), new Color(red, green, blue));
+                    spriteBatch.Draw(clouds3, new Vector2(1600f - cloudoffset.X - cloudmove3 - 1250f, 320f - cloudoffset.Y), new Rectangle(0, 0, 1600, 300), new Color(red, green, blue));
+                    spriteBatch.Draw(clouds3, new Vector2(3200f - cloudoffset.X - cloudmove3 - 1250f, 320f - cloudoffset.Y), new Rectangle(0, 0, 1600, 300), new Color(red, green, blue));
 
 
 
-                    raycam = new Vector2((camera.X * 0.13f), (camera.Y + (300f * Convert.ToSingle(Math.Sin(cloudmove1 / 20f)))) * 0.1f);
-                    if (raycam.X < 1340f)
-                        spriteBatch.Draw(clouds2, new Vector2(-raycam.X - cloudmove2, 20f - raycam.Y), new Rectangle(0, 0, 2040, 400), new Color(red, green, blue));
-                    spriteBatch.Draw(clouds2, new Vector2(2200f - raycam.X - cloudmove2, 20f - raycam.Y), new Rectangle(0, 0, 2040, 400), new Color(red, green, blue));
-                    spriteBatch.Draw(clouds2, new Vector2(4400f - raycam.X - cloudmove2, 20f - raycam.Y), new Rectangle(0, 0, 2040, 400), new Color(red, green, blue));
+                    cloudoffset = new Vector2((camera.X * 0.13f), (camera.Y + (300f * Convert.ToSingle(Math.Sin(cloudmove1 / 20f)))) * 0.1f);
+                    if (cloudoffset.X < 1340f)
+                        spriteBatch.Draw(clouds2, new Vector2(-cloudoffset.X - cloudmove2, 20f - cloudoffset.Y), new Rectangle(0, 0, 2040, 400), new Color(red, green, blue));
+                    spriteBatch.Draw(clouds2, new Vector2(2200f - cloudoffset.X - cloudmove2, 20f - cloudoffset.Y), new Rectangle(0, 0, 2040, 400), new Color(red, green, blue));
+                    spriteBatch.Draw(clouds2, new Vector2(4400f - cloudoffset.X - cloudmove2, 20f - cloudoffset.Y), new Rectangle(0, 0, 2040, 400), new Color(red, green, blue));
 
                     spriteBatch.Draw(titletext, new Vector2(320f, 130f - (logoraise / 2)), null, new Color(0, 0, 0, 0.3f), 0f, new Vector2(0, 0), 0.6f, SpriteEffects.None, 1f);
                     spriteBatch.Draw(titletext, new Vector2(330f, 120f - (logoraise / 2)), null, new Color(1f, 1f, 1f, 1f), 0f, new Vector2(0, 0), 0.6f, SpriteEffects.None, 1f);
