@@ -44,14 +44,14 @@ namespace MyFirstGameTutorialSample
             if (isdead < 2)
             {
                 freezed = 2;
-                pexpot = playerposition;
+                deathposition = playerposition;
                 jump = false;
                 playeraccy = 0f;
             }
             else
             {
                 freezed = 0;
-                playerposition = pexpot;
+                playerposition = deathposition;
             }
 
             isdead++;

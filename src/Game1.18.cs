@@ -196,7 +196,7 @@ namespace MyFirstGameTutorialSample
                         { hiscore = score; hiscorebaseline = score; }
                     }
                     }
-                    tallymill = 0;
+                    tallyframes = 0;
                     tallymin = 0;
                     tallysec = 0;
                     tallydead = 0;

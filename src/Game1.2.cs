@@ -66,17 +66,17 @@ namespace MyFirstGameTutorialSample {
                         soundvictory1.Play(0.6f, 0.0f, 0.0f);
                     }
 
-                    coinsremaining++;
+                    victorytimer++;
                     volfudge = volfudge + 1;
 
                     if ((level == 60 || level == 61) || ((level == 19 || level == 20) || (level == 39 || level == 40))) { // so that the music doesn't end abruptly
                         if (volfudge > 15) {
-                            MediaPlayer.Volume = ((musicvol / 10f) * MathHelper.Clamp(((500f - coinsremaining) / 350f), 0f, 1f));
+                            MediaPlayer.Volume = ((musicvol / 10f) * MathHelper.Clamp(((500f - victorytimer) / 350f), 0f, 1f));
                             volfudge = 0;
                         }
                     }
 
-                    if (coinsremaining > 500) {
+                    if (victorytimer > 500) {
                         if (level == 20 || level == 40) {
                             tracktimer = 200;
                         }
@@ -88,7 +88,7 @@ namespace MyFirstGameTutorialSample {
                             MediaPlayer.Stop();
                         }
                         changinglevel = 1; //this is where you begin to move on to the next level!
-                        coinsremaining = 0;
+                        victorytimer = 0;
 
                         checkpoint = false; //all this for a reset
                         checkpointnumber = 0;

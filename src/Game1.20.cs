@@ -217,7 +217,7 @@ namespace MyFirstGameTutorialSample
                             reader3.Close();
                             autosaveonoff = true;
                             hasloaded = true;
-                            if (isfullscreen) toggleit = true;
+                            if (isfullscreen) togglefullscreen = true;
                             toggleres = true;
 
                         }

@@ -106,9 +106,9 @@ namespace MyFirstGameTutorialSample
 						
 			float duckthreshold = duckbuffer * 0.1f;
 			
-			if (toggleit == true) {
+			if (togglefullscreen == true) {
 			    graphics.ToggleFullScreen();
-				toggleit = false;
+				togglefullscreen = false;
 			} else applemenufudgeb = false;
 			
 			if (toggleres == true) {
@@ -271,7 +271,7 @@ if (walljumptimer == 0) playeraccx = MathHelper.Clamp(playeraccx, -6.0f, 6.0f);
 			    }
 			}
 
-			if (flashbacksleft > 0 && coinsremaining == 0 && enableflashback == true && isdead == 0 && (padState.IsButtonDown(Buttons.Y) || keyrewind == true))
+			if (flashbacksleft > 0 && victorytimer == 0 && enableflashback == true && isdead == 0 && (padState.IsButtonDown(Buttons.Y) || keyrewind == true))
 			{
 			if (flashback == 180) {
 			rewindinstance = soundtaperew.CreateInstance();
@@ -409,9 +409,9 @@ if (walljumptimer == 0) playeraccx = MathHelper.Clamp(playeraccx, -6.0f, 6.0f);
 			
 			if (victorymessage == 180) 
 			{
-			tallymill += 1;
-			if (tallymill >= 60) {
-			tallymill = 0;
+			tallyframes += 1;
+			if (tallyframes >= 60) {
+			tallyframes = 0;
 			tallysec += 1;
 			}
 			if (tallysec >= 60) {

@@ -362,13 +362,13 @@ namespace MyFirstGameTutorialSample
                     #endregion
                 }
                 #region Flashback
-                if (enableflashback) fbt = flashback;
-                else fbt += 5;
-                if (fbt > 180) fbt = 180;
+                if (enableflashback) flashbackfade = flashback;
+                else flashbackfade += 5;
+                if (flashbackfade > 180) flashbackfade = 180;
                 if (flashbacktimer < 355)
                 {
                     spriteBatch.Draw(fadetowhite, new Rectangle(0, 0, 1280, 720),
-                       new Color(1f, 1f, 1f, (180f - fbt) / 180f));
+                       new Color(1f, 1f, 1f, (180f - flashbackfade) / 180f));
                 }
                 #endregion
                 #region Draw Depth Objects

@@ -20,7 +20,7 @@ namespace MyFirstGameTutorialSample
             {
                 enemy[0].acc.X = 0; enemy[0].acc.Y = 0;
 
-                shadowkin = 0; exitpos = 0; fbt = 180;
+                shadowkin = 0; exitpos = 0; flashbackfade = 180;
                 Random rand = new Random();
                 short[,] maptiles = new short[mapdimx, mapdimy];
                 short[,] mapobjects = new short[mapdimx, mapdimy];

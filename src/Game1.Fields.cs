@@ -105,7 +105,7 @@ namespace MyFirstGameTutorialSample
         int coindelay;
         SoundEffectInstance coinding;
         int coinframe;
-        int coinsremaining;
+        int victorytimer;
         bool collision;
         Texture2D colourcloud;
         Texture2D coloureddeath;
@@ -171,7 +171,7 @@ namespace MyFirstGameTutorialSample
         float fadetoblackamount;
         Texture2D fadetowhite;
         Texture2D fallapart;
-        int fbt;
+        int flashbackfade;
         int[] fewestdeaths;
         Texture2D fireball;
         Texture2D fireballglow;
@@ -330,7 +330,7 @@ namespace MyFirstGameTutorialSample
         bool pausingallowed;
         List<petalData> petalList;
         Texture2D petals;
-        Vector2 pexpot;
+        Vector2 deathposition;
         Texture2D pickup;
         int pickupframe;
         Texture2D pigfall;
@@ -521,7 +521,7 @@ namespace MyFirstGameTutorialSample
         Texture2D switchy;
         int tallycoin;
         int tallydead;
-        int tallymill;
+        int tallyframes;
         int tallymin;
         int tallymult;
         int tallysec;
@@ -550,7 +550,7 @@ namespace MyFirstGameTutorialSample
         float titlescreenfadein;
         bool titlescreenon;
         Texture2D titletext;
-        bool toggleit;
+        bool togglefullscreen;
         bool toggleres;
         int totalstars;
         int touchframe;

@@ -176,7 +176,7 @@ namespace MyFirstGameTutorialSample
                     if (applemenufudgeb == false)
                     {
                         isfullscreen = !isfullscreen;
-                        toggleit = true;
+                        togglefullscreen = true;
                         applemenufudgeb = true;
                     }
                 }
