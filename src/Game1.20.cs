@@ -690,7 +690,7 @@ namespace MyFirstGameTutorialSample
 
         #region now drawing all the graphix
 
-        public void drawobj1(int i)
+        public void drawobj4(int i)
         {
 
             camxint = Convert.ToInt32(enemy[i].position.X - camera.X);

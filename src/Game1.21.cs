@@ -12,7 +12,7 @@ namespace MyFirstGameTutorialSample
 {
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
-        public void drawobj1_2(int i)
+        public void drawobj1(int i)
         {
             camxint = Convert.ToInt32(enemy[i].position.X - camera.X);
             camyint = Convert.ToInt32(enemy[i].position.Y - camera.Y);
@@ -216,7 +216,7 @@ namespace MyFirstGameTutorialSample
             0.0f, new Vector2(314, 314), enemy[i].radius / 314f, SpriteEffects.None, 1f);
         }
 
-        public void drawobj3(int i)
+        public void drawobj5(int i)
         {
             Vector2 draw = new Vector2(Convert.ToInt32(enemy[i].position.X - camera.X) - enemy[i].radius, Convert.ToInt32(enemy[i].position.Y - camera.Y) - enemy[i].radius);
             if (draw.X + 50 > -50 && draw.X < 1330 && draw.Y + 50 > -40 && draw.Y < 760)
@@ -269,7 +269,7 @@ namespace MyFirstGameTutorialSample
             }
         }
 
-        public void drawobj4(int i, Random rand)
+        public void drawobj7(int i, Random rand)
         {
             Vector2 start = new Vector2(0, 0);
             start.X = enemy[i].position.X + (enemy[i].width * (Convert.ToSingle(Math.Sin(enemy[i].angle))));
@@ -287,7 +287,7 @@ namespace MyFirstGameTutorialSample
             spriteBatch.Draw(sawpivot, new Vector2(newposp.X, newposp.Y), null, Color.White, -enemy[i].angle + 3.1415f, new Vector2(37, 63), new Vector2(1, 1), SpriteEffects.None, 1f);
         }
 
-        public void drawobj5(int i)
+        public void drawobj8(int i)
         {
             camxint = Convert.ToInt32(enemy[i].position.X - camera.X);
             camyint = Convert.ToInt32(enemy[i].position.Y - camera.Y);

@@ -15,7 +15,7 @@ namespace MyFirstGameTutorialSample
     {
         #region Drawing enemies
         //Big panda
-        public void drawobj6(int i)
+        public void drawobj10(int i)
         {
             Vector2 enemypos = new Vector2(enemy[i].position.X - camera.X, enemy[i].position.Y - camera.Y - 24);
             if (enemy[i].acc.X >= 0)
@@ -55,7 +55,7 @@ namespace MyFirstGameTutorialSample
         }
 
         //Rock, diamond & spot
-        public void drawobj7(int i)
+        public void drawobj6(int i)
         {
             camxint = Convert.ToInt32(enemy[i].position.X - camera.X);
             camyint = Convert.ToInt32(enemy[i].position.Y - camera.Y);
@@ -229,7 +229,7 @@ namespace MyFirstGameTutorialSample
         }
 
         //Castle straw
-        public void drawobj8(int i)
+        public void drawobj11(int i)
         {
             Vector2 enemypos = new Vector2(enemy[i].position.X - camera.X, enemy[i].position.Y - camera.Y);
             if (enemypos.X + 140 > -50 && enemypos.X - 140 < 1330 && enemypos.Y + 150 > -40 && enemypos.Y - 150 < 760)
@@ -239,7 +239,7 @@ namespace MyFirstGameTutorialSample
         }
 
         //Crumbly block
-        public void drawobj9(int i)
+        public void drawobj3(int i)
         {
             Vector2 enemypos = new Vector2(Convert.ToInt32(enemy[i].position.X - camera.X), Convert.ToInt32(enemy[i].position.Y - camera.Y));
             if (enemypos.X + enemy[i].width > 0 && enemypos.X < 1280 && enemypos.Y + enemy[i].height > 0 && enemypos.Y < 720)
@@ -249,7 +249,7 @@ namespace MyFirstGameTutorialSample
         }
 
         //Crumbly thin block
-        public void drawobj10(int i)
+        public void drawobj12(int i)
         {
             camxint = Convert.ToInt32(enemy[i].position.X - camera.X);
             camyint = Convert.ToInt32(enemy[i].position.Y - camera.Y);
@@ -271,7 +271,7 @@ namespace MyFirstGameTutorialSample
         }
 
         //Rock thin
-        public void drawobj11(int i)
+        public void drawobj9(int i)
         {
             camxint = Convert.ToInt32(enemy[i].position.X - camera.X);
             camyint = Convert.ToInt32(enemy[i].position.Y - camera.Y);
@@ -312,7 +312,7 @@ namespace MyFirstGameTutorialSample
         }
 
         //Eyeboss
-        public void drawobj12(int i)
+        public void drawobj13(int i)
         {
             Vector2 enemypos = new Vector2(enemy[i].position.X - camera.X, enemy[i].position.Y - camera.Y);
             eyeblur[0] = eyeblur[1];

@@ -14,7 +14,7 @@ namespace MyFirstGameTutorialSample
     /// </summary>
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
-        public void drawobj13(int i)
+        public void drawobj14(int i)
         {
             Vector2 output;
 

@@ -388,10 +388,10 @@ namespace MyFirstGameTutorialSample
                     switch (enemy[n].type)
                     {
                         case 25:
-                            drawobj3(n);
+                            drawobj5(n);
                             break;
                         case 31:
-                            drawobj8(n);
+                            drawobj11(n);
                             break;
                     }
                 }
@@ -457,31 +457,31 @@ namespace MyFirstGameTutorialSample
                     switch (enemy[n].type)
                     {
                         case 21:
-                            drawobj1_2(n);
-                            break;
-                        case 23:
-                            drawobj9(n);
-                            break;
-                        case 24:
                             drawobj1(n);
                             break;
+                        case 23:
+                            drawobj3(n);
+                            break;
+                        case 24:
+                            drawobj4(n);
+                            break;
                         case 26:
-                            drawobj7(n);
+                            drawobj6(n);
                             break;
                         case 28:
-                            drawobj5(n);
+                            drawobj8(n);
                             break;
                         case 29:
-                            drawobj11(n);
+                            drawobj9(n);
                             break;
                         case 32:
-                            drawobj10(n);
-                            break;
-                        case 33:
                             drawobj12(n);
                             break;
+                        case 33:
+                            drawobj13(n);
+                            break;
                         case 34:
-                            if (level == 62) drawobj13(n);
+                            if (level == 62) drawobj14(n);
                             break;
                     }
                 }
@@ -906,7 +906,7 @@ namespace MyFirstGameTutorialSample
                         drawobj2(n, r);
                         break;
                     case 27:
-                        drawobj4(n, r);
+                        drawobj7(n, r);
                         break;
                 }
             }
@@ -914,9 +914,9 @@ namespace MyFirstGameTutorialSample
             {
                 switch (enemy[n].type)
                 {
-                    case 30: drawobj6(n); break;
+                    case 30: drawobj10(n); break;
                     case 34:
-                        if (!(level == 62)) drawobj13(n);
+                        if (!(level == 62)) drawobj14(n);
                         break;
                 }
             }
