@@ -104,7 +104,7 @@ namespace MyFirstGameTutorialSample
             }
             else if (menupage == 1)
             {
-                // difficulty: the coin and fruit points (Game1.14.cs) and the rewinds
+                // difficulty: the coin and fruit points (Game1.UpdateBulletsCoinsAndEffects.cs) and the rewinds
                 string[] items = { "Easy", "Normal", "Hard" };
                 string[] about = { "Rewind whenever you die", "One rewind per level or checkpoint", "No rewinds, but more points" };
                 spriteBatch.Draw(difficulty, new Vector2(440, 180 + y), Color.White);

@@ -162,7 +162,7 @@ namespace MyFirstGameTutorialSample.Tests
                 Assert.Equal(startx, h.Get<Vector2>("playerposition").X);
                 Assert.True(h.Get<enemydata[]>("enemy")[1].isalive);
                 h.Until(() => h.Get<int>("resetlevel") == 0);
-                Assert.Equal(1f, MediaPlayer.Volume); // the music comes back (Game1.19.cs:47)
+                Assert.Equal(1f, MediaPlayer.Volume); // the music comes back (Game1.LevelResetAndChange.cs:49)
             }
         }
 
