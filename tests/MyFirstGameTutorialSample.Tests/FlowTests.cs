@@ -44,7 +44,7 @@ namespace MyFirstGameTutorialSample.Tests
             return rewinding;
         }
 
-        // as Update does when the victory countdown ends (2.cs:89)
+        // as Update does when the victory countdown ends (Game1.Update.cs:90)
         static void Finish(Harness h, int n)
         {
             h.Set("level", n);
@@ -204,7 +204,7 @@ namespace MyFirstGameTutorialSample.Tests
                 enemydata[] enemy = h.Get<enemydata[]>("enemy");
                 for (int i = 1; i <= enemy[0].freq; i++)
                 {
-                    // as a landed thrown enemy is crushed (24.cs:200)
+                    // as a landed thrown enemy is crushed (Game1.PushBlocksAndSwitches.cs:200)
                     enemy[i].type = 13;
                     enemy[i].thrown = false;
                     h.Call("crushedup", i);

@@ -60,7 +60,7 @@ namespace MyFirstGameTutorialSample.Tests
                 int count = enemy[0].freq;
                 for (int i = 1; i <= count; i++)
                 {
-                    // as a landed thrown enemy is crushed (24.cs:200)
+                    // as a landed thrown enemy is crushed (Game1.PushBlocksAndSwitches.cs:200)
                     enemy[i].type = 13;
                     enemy[i].thrown = false;
                     h.Call("crushedup", i);

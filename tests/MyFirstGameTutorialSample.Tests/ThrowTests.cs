@@ -46,7 +46,7 @@ namespace MyFirstGameTutorialSample.Tests
                 Assert.True(e[1].thrown);
                 Assert.Equal(h.Get<bool>("facing") ? -1 : 1, Math.Sign(e[1].acc.X));
 
-                // aim key (held first: up pressed with it would jump, 3.cs:515), up and left, then throw
+                // aim key (held first: up pressed with it would jump, Game1.UpdateSprite.cs:515), up and left, then throw
                 Lift(h, e, 3);
                 Harness.Press(Keys.LeftShift);
                 h.Frames(1);
