@@ -103,7 +103,7 @@ namespace MyFirstGameTutorialSample
                                     }
                                 }
                             }
-                            Vector2 wigglingwiwwies = new Vector2(10 * Convert.ToSingle(Math.Sin(Convert.ToDouble(weather.scale))), 10 * Convert.ToSingle(Math.Cos(Convert.ToDouble(weather.scale))));
+                            Vector2 wigglingwiwwies = new Vector2(10 * Convert.ToSingle(Math.Sin(weather.scale)), 10 * Convert.ToSingle(Math.Cos(weather.scale)));
                             Vector2 position2 = new Vector2(weather.position.X - camera.X, weather.position.Y - camera.Y);
                             spriteBatch.Draw(spritew, position2, default(Nullable<Rectangle>), new Color(r3, g3, b3, 1 / Math.Abs(weather.scale)), weather.acc.X - 1, wigglingwiwwies, .8f, SpriteEffects.None, 1);
                             weatherList[rain] = weather;
@@ -130,7 +130,7 @@ namespace MyFirstGameTutorialSample
                                     weather.acc.Y = rand.Next(-1, 1);
                                     weather.acc.X = rand.Next(4, 8);
                                 }
-                                Vector2 wigglingwiwwies = new Vector2(10 * Convert.ToSingle(Math.Sin(Convert.ToDouble(weather.scale))), 10 * Convert.ToSingle(Math.Cos(Convert.ToDouble(weather.scale))));
+                                Vector2 wigglingwiwwies = new Vector2(10 * Convert.ToSingle(Math.Sin(weather.scale)), 10 * Convert.ToSingle(Math.Cos(weather.scale)));
                                 Vector2 position2 = new Vector2(weather.position.X - camera.X, weather.position.Y - camera.Y);
                                 if (repeat == 1)
                                     spriteBatch.Draw(spritew, position2, default(Nullable<Rectangle>), new Color(r3, g3, b3, 1 / Math.Abs(weather.scale)), weather.acc.X - 1, wigglingwiwwies, .8f, SpriteEffects.None, 1);
@@ -172,7 +172,7 @@ namespace MyFirstGameTutorialSample
                                 }
                             }
                             Vector2 position2 = new Vector2(leafm2.position.X - camera.X, leafm2.position.Y - camera.Y);
-                            spriteBatch.Draw(leaf, position2, new Rectangle(Convert.ToInt32(Convert.ToSingle(leafm2.scale)) * 30, 0, 30, 30), new Color(255 / 255f, 255 / 255f, 255 / 255f, 204 / 255f), Convert.ToInt32(Convert.ToSingle(leafm2.position.Y)) / 20f, new Vector2(15, 15), 1, SpriteEffects.None, 1);
+                            spriteBatch.Draw(leaf, position2, new Rectangle(Convert.ToInt32(leafm2.scale) * 30, 0, 30, 30), new Color(255 / 255f, 255 / 255f, 255 / 255f, 204 / 255f), Convert.ToInt32(leafm2.position.Y) / 20f, new Vector2(15, 15), 1, SpriteEffects.None, 1);
                             weatherList[leafm] = leafm2;
                         }
                     }
@@ -197,7 +197,7 @@ namespace MyFirstGameTutorialSample
                                 }
                                 Vector2 position2 = new Vector2(leafm2.position.X - camera.X, leafm2.position.Y - camera.Y);
                                 if (repeat == 1)
-                                    spriteBatch.Draw(leaf, position2, new Rectangle(Convert.ToInt32(Convert.ToSingle(leafm2.scale)) * 30, 0, 30, 30), new Color(255 / 255f, 255 / 255f, 255 / 255f, 204 / 255f), Convert.ToInt32(Convert.ToSingle(leafm2.position.Y)) / 20f, new Vector2(15, 15), 1, SpriteEffects.None, 1);
+                                    spriteBatch.Draw(leaf, position2, new Rectangle(Convert.ToInt32(leafm2.scale) * 30, 0, 30, 30), new Color(255 / 255f, 255 / 255f, 255 / 255f, 204 / 255f), Convert.ToInt32(leafm2.position.Y) / 20f, new Vector2(15, 15), 1, SpriteEffects.None, 1);
                                 weatherList[leafm] = leafm2;
                             }
                         }
