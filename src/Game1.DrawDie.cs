@@ -75,7 +75,7 @@ namespace MyFirstGameTutorialSample
 
                         for (int p = 1; p <= 100; p++)
                         {
-                            ParticleData particle = default(ParticleData);
+                            ParticleData particle = new ParticleData();
                             particle.position.X = playerposition.X;
                             particle.position.Y = playerposition.Y;
                             int speed = rand.Next(20, 50);
@@ -89,7 +89,7 @@ namespace MyFirstGameTutorialSample
 
                         for (int s = 1; s <= 4; s++)
                         {
-                            sparkData spark = default(sparkData);
+                            sparkData spark = new sparkData();
                             spark.rotate = rand.Next(0, 600) / 90f;
                             spark.position.X = playerposition.X;
                             spark.position.Y = playerposition.Y;

@@ -362,7 +362,7 @@ namespace MyFirstGameTutorialSample
 
                         if (mapchar[y, e] == 94 || mapchar[y, e] == 95)
                         {
-                            coinData coin = default(coinData);
+                            coinData coin = new coinData();
                             if (mapchar[y, e] == 94) coin.position.X = y * 50 - 22;
                             else if (mapchar[y, e] == 95) coin.position.X = y * 50 + 3;
                             if (mapchar[y, e - 1] == 111) coin.position.Y = e * 40 - 23; else coin.position.Y = e * 40 - 2;
@@ -374,7 +374,7 @@ namespace MyFirstGameTutorialSample
                         
                         if (mapchar[y, e] == 155)
                         {
-                            infoData info = default(infoData);
+                            infoData info = new infoData();
                             info.position.X = y * 50 + 7;
                             info.position.Y = e * 40;
                             info.number = 555;

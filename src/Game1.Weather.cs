@@ -36,7 +36,7 @@ namespace MyFirstGameTutorialSample
                             }
                         }
                         Vector2 position2 = new Vector2(weather.position.X - camera.X, weather.position.Y - camera.Y);
-                        spriteBatch.Draw(raindrop, position2, default(Nullable<Rectangle>), new Color((255 / 255f), (255 / 255f), (255 / 255f), (255 / 255f)), .1f, new Vector2(0, 0), weather.acc.Y / 45, SpriteEffects.None, 1);
+                        spriteBatch.Draw(raindrop, position2, null, new Color((255 / 255f), (255 / 255f), (255 / 255f), (255 / 255f)), .1f, new Vector2(0, 0), weather.acc.Y / 45, SpriteEffects.None, 1);
                         weatherList[rain] = weather;
                     }
                 }
@@ -61,7 +61,7 @@ namespace MyFirstGameTutorialSample
                             }
                             Vector2 position2 = new Vector2(weather.position.X - camera.X, weather.position.Y - camera.Y);
                             if (repeat == 1)
-                                spriteBatch.Draw(raindrop, position2, default(Nullable<Rectangle>), new Color((255 / 255f), (255 / 255f), (255 / 255f), (255 / 255f)), .1f, new Vector2(0, 0), weather.acc.Y / 45, SpriteEffects.None, 1);
+                                spriteBatch.Draw(raindrop, position2, null, new Color((255 / 255f), (255 / 255f), (255 / 255f), (255 / 255f)), .1f, new Vector2(0, 0), weather.acc.Y / 45, SpriteEffects.None, 1);
                             weatherList[rain] = weather;
                         }
                     }
@@ -105,7 +105,7 @@ namespace MyFirstGameTutorialSample
                             }
                             Vector2 wigglingwiwwies = new Vector2(10 * Convert.ToSingle(Math.Sin(weather.scale)), 10 * Convert.ToSingle(Math.Cos(weather.scale)));
                             Vector2 position2 = new Vector2(weather.position.X - camera.X, weather.position.Y - camera.Y);
-                            spriteBatch.Draw(spritew, position2, default(Nullable<Rectangle>), new Color(r3, g3, b3, 1 / Math.Abs(weather.scale)), weather.acc.X - 1, wigglingwiwwies, .8f, SpriteEffects.None, 1);
+                            spriteBatch.Draw(spritew, position2, null, new Color(r3, g3, b3, 1 / Math.Abs(weather.scale)), weather.acc.X - 1, wigglingwiwwies, .8f, SpriteEffects.None, 1);
                             weatherList[rain] = weather;
                         }
                     }
@@ -133,7 +133,7 @@ namespace MyFirstGameTutorialSample
                                 Vector2 wigglingwiwwies = new Vector2(10 * Convert.ToSingle(Math.Sin(weather.scale)), 10 * Convert.ToSingle(Math.Cos(weather.scale)));
                                 Vector2 position2 = new Vector2(weather.position.X - camera.X, weather.position.Y - camera.Y);
                                 if (repeat == 1)
-                                    spriteBatch.Draw(spritew, position2, default(Nullable<Rectangle>), new Color(r3, g3, b3, 1 / Math.Abs(weather.scale)), weather.acc.X - 1, wigglingwiwwies, .8f, SpriteEffects.None, 1);
+                                    spriteBatch.Draw(spritew, position2, null, new Color(r3, g3, b3, 1 / Math.Abs(weather.scale)), weather.acc.X - 1, wigglingwiwwies, .8f, SpriteEffects.None, 1);
                                 weatherList[rain] = weather;
                             }
                         }

@@ -212,7 +212,7 @@ namespace MyFirstGameTutorialSample
                 {
                     for (int i = 0; i <= 170; i++)
                     {
-                        Game1.weatherData theNewData = default(Game1.weatherData);
+                        weatherData theNewData = new weatherData();
                         theNewData.position.X = rand.Next(0, 2560);
                         theNewData.position.Y = rand.Next(0, 1800);
                         theNewData.scale = rand.Next(-20, 5);
@@ -225,7 +225,7 @@ namespace MyFirstGameTutorialSample
                 {
                     for (int i = 0; i <= 350; i++)
                     {
-                        Game1.weatherData theNewData = default(Game1.weatherData);
+                        weatherData theNewData = new weatherData();
                         theNewData.position.X = rand.Next(0, 2560);
                         theNewData.position.Y = rand.Next(0, 1800);
                         theNewData.scale = rand.Next(2, 4);
@@ -255,7 +255,7 @@ namespace MyFirstGameTutorialSample
                 {
                     for (int i = 0; i <= 40; i++)
                     {
-                        Game1.weatherData theNewData = default(Game1.weatherData);
+                        weatherData theNewData = new weatherData();
                         theNewData.position.X = rand.Next(0, 2560);
                         theNewData.position.Y = rand.Next(0, 1800);
                         theNewData.scale = rand.Next(0, 5);
@@ -268,7 +268,7 @@ namespace MyFirstGameTutorialSample
                 {
                     for (int i = 0; i <= 350; i++)
                     {
-                        Game1.weatherData theNewData = default(Game1.weatherData);
+                        weatherData theNewData = new weatherData();
                         theNewData.position.X = rand.Next(0, 2560);
                         theNewData.position.Y = rand.Next(0, 1800);
                         theNewData.scale = rand.Next(2, 4);
@@ -298,7 +298,7 @@ namespace MyFirstGameTutorialSample
                 {
                     for (int i = 0; i <= 500; i++)
                     {
-                        Game1.weatherData theNewData = default(Game1.weatherData);
+                        weatherData theNewData = new weatherData();
                         theNewData.position.X = rand.Next(0, 2560);
                         theNewData.position.Y = rand.Next(0, 1800);
                         theNewData.scale = rand.Next(2, 4);
