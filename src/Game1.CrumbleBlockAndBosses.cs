@@ -579,22 +579,22 @@ namespace MyFirstGameTutorialSample
             if (level != 62)
             {
 
-                int checkpoint1 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
-                int checkpoint2 = mapcharobj[Convert.ToInt32(enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
-                int checkpoint3 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32(enemy[i].position.Y + 40) / 40];
-                int checkpoint4 = mapcharobj[Convert.ToInt32(enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y + 40) / 40];
+                int x1 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
+                int x2 = mapcharobj[Convert.ToInt32(enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y) / 40];
+                int x3 = mapcharobj[Convert.ToInt32(enemy[i].position.X) / 50, Convert.ToInt32(enemy[i].position.Y + 40) / 40];
+                int x4 = mapcharobj[Convert.ToInt32(enemy[i].position.X + 50) / 50, Convert.ToInt32(enemy[i].position.Y + 40) / 40];
 
 
-                if (((checkpoint1 >= 46 && checkpoint1 <= 56) || (checkpoint2 >= 46 && checkpoint2 <= 56) ||
-                    (checkpoint3 >= 46 && checkpoint3 <= 56) || (checkpoint4 >= 46 && checkpoint4 <= 56)) == true)
+                if (((x1 >= 46 && x1 <= 56) || (x2 >= 46 && x2 <= 56) ||
+                    (x3 >= 46 && x3 <= 56) || (x4 >= 46 && x4 <= 56)) == true)
                 {
-                    if (checkpoint1 == 46 || checkpoint2 == 46 || checkpoint3 == 46 || checkpoint4 == 46) enemy[i].transparent = 1f;
+                    if (x1 == 46 || x2 == 46 || x3 == 46 || x4 == 46) enemy[i].transparent = 1f;
 
-                    else if (checkpoint1 == 47 || checkpoint2 == 47 || checkpoint3 == 47 || checkpoint4 == 47) enemy[i].speed = 4f;
-                    else if (checkpoint1 == 48 || checkpoint2 == 48 || checkpoint3 == 48 || checkpoint4 == 48) enemy[i].speed = 5f;
-                    else if (checkpoint1 == 49 || checkpoint2 == 49 || checkpoint3 == 49 || checkpoint4 == 49) enemy[i].speed = 6f;
-                    else if (checkpoint1 == 55 || checkpoint2 == 55 || checkpoint3 == 55 || checkpoint4 == 55) enemy[i].speed = 7f;
-                    else if (checkpoint1 == 56 || checkpoint2 == 56 || checkpoint3 == 56 || checkpoint4 == 56) enemy[i].speed = 10f;
+                    else if (x1 == 47 || x2 == 47 || x3 == 47 || x4 == 47) enemy[i].speed = 4f;
+                    else if (x1 == 48 || x2 == 48 || x3 == 48 || x4 == 48) enemy[i].speed = 5f;
+                    else if (x1 == 49 || x2 == 49 || x3 == 49 || x4 == 49) enemy[i].speed = 6f;
+                    else if (x1 == 55 || x2 == 55 || x3 == 55 || x4 == 55) enemy[i].speed = 7f;
+                    else if (x1 == 56 || x2 == 56 || x3 == 56 || x4 == 56) enemy[i].speed = 10f;
 
 
                     if (enemy[i].acc.X < 0)
