@@ -62,7 +62,7 @@ namespace MyFirstGameTutorialSample
                 enemy[0].type = 99;
 
                 int j = -1; int k = 0;
-                int gz = 0;
+                int checkpointcount = 0;
 
                 for (int e = 0; e < mapdimy + 5; e++)
                 {
@@ -855,7 +855,7 @@ namespace MyFirstGameTutorialSample
                                 }
                             }
 
-                            if (info.infob == "Checkpoint!") { gz++; info.number = gz; } 
+                            if (info.infob == "Checkpoint!") { checkpointcount++; info.number = checkpointcount; } 
                             
                             infoList.Add(info);
 
